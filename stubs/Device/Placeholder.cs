@@ -1,0 +1,1 @@
+namespace Microsoft.WindowsCE.Forms { }
