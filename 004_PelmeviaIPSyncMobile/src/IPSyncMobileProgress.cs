@@ -67,7 +67,7 @@ namespace Pelmevia.IPSyncMobile
         #region UI Code
         private void InitialSetupUI()
         {
-            this.Invoke(new EventHandler(this.UpdateTitleUI), this.Title);
+            this.Invoke(new EventHandler(this.UpdateTitleUI), this.Title, EventArgs.Empty);
         }
 
         /// <summary>
@@ -77,10 +77,10 @@ namespace Pelmevia.IPSyncMobile
         /// </summary>
         public void UpdateProgress()
         {
-            progressPercent.Invoke(new EventHandler(this.UpdateProgressUI), this.ProgressPercent);
-            lblStatus.Invoke(new EventHandler(this.UpdateLblStatusUI), this.ProgressText);
-            lblConnected.Invoke(new EventHandler(this.UpdateLblConnectedUI), this.ConnectionStatus);
-            lblOperationName.Invoke(new EventHandler(this.UpdateLblOperationNameUI), this.OperationProgressName);
+            progressPercent.Invoke(new EventHandler(this.UpdateProgressUI), this.ProgressPercent, EventArgs.Empty);
+            lblStatus.Invoke(new EventHandler(this.UpdateLblStatusUI), this.ProgressText, EventArgs.Empty);
+            lblConnected.Invoke(new EventHandler(this.UpdateLblConnectedUI), this.ConnectionStatus, EventArgs.Empty);
+            lblOperationName.Invoke(new EventHandler(this.UpdateLblOperationNameUI), this.OperationProgressName, EventArgs.Empty);
         }
         
         private void UpdateProgressUI(object sender, EventArgs args)
@@ -120,7 +120,7 @@ namespace Pelmevia.IPSyncMobile
 
         public void ShowRetry(bool bShow)
         {
-            btnRetry.Invoke(new EventHandler(this.MakeRetryVisible), bShow);
+            btnRetry.Invoke(new EventHandler(this.MakeRetryVisible), bShow, EventArgs.Empty);
         }
 
         private void MakeRetryVisible(object sender, EventArgs args)
@@ -133,7 +133,7 @@ namespace Pelmevia.IPSyncMobile
         {
             // The call is invoked through btnRetry but sets btnClose. Both buttons belong to the
             // same form thread.
-            btnRetry.Invoke(new EventHandler(this.MakeCloseVisible), bShow);
+            btnRetry.Invoke(new EventHandler(this.MakeCloseVisible), bShow, EventArgs.Empty);
         }
 
         private void MakeCloseVisible(object sender, EventArgs args)
@@ -144,7 +144,7 @@ namespace Pelmevia.IPSyncMobile
 
         public void ShowCancel(bool bShow)
         {
-            btnCancel.Invoke(new EventHandler(this.MakeCancelVisible), bShow);
+            btnCancel.Invoke(new EventHandler(this.MakeCancelVisible), bShow, EventArgs.Empty);
         }
 
         private void MakeCancelVisible(object sender, EventArgs args)
@@ -157,7 +157,7 @@ namespace Pelmevia.IPSyncMobile
         {
             // Setting DialogResult inside DoCloseDialog ends the modal ShowDialog and returns that
             // result to DoOperation.
-            this.Invoke(new EventHandler(this.DoCloseDialog), dialogRes);
+            this.Invoke(new EventHandler(this.DoCloseDialog), dialogRes, EventArgs.Empty);
         }
 
         private void DoCloseDialog(object sender, EventArgs args)

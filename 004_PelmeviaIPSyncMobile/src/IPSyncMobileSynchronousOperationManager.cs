@@ -41,6 +41,8 @@ namespace Pelmevia.IPSyncMobile
             m_progressDlg.m_OnRetry = new Action<object>(this.OnRetry);
             m_progressDlg.m_OnClose = new Action<object>(this.OnClose);
             m_progressDlg.m_OnCancel = new Action<object>(this.OnCancel);
+            // The sync restarts once the dialog has its window: the callbacks Invoke on it.
+            m_progressDlg.Load += delegate { m_mobiSync.ResumeIPSync(); };
 
             //override the config function calls
             config.operationStartingCallback = new Func<IPSyncOperation, IPSyncOperation>(this.OnOperationStarting);
@@ -257,7 +259,7 @@ namespace Pelmevia.IPSyncMobile
 
             // The error text is marshalled onto the dialog's thread. The casts require sender to
             // be a PelmeviaError array.
-            this.m_progressDlg.Invoke(new EventHandler(this.UpdateStatusText), new object[] { (PelmeviaError[])sender });
+            this.m_progressDlg.Invoke(new EventHandler(this.UpdateStatusText), new object[] { (PelmeviaError[])sender, EventArgs.Empty });
             
             //set the errors
             m_progressDlg.UpdateProgress();
@@ -295,10 +297,6 @@ namespace Pelmevia.IPSyncMobile
                 m_mobiSync.QueueIPSyncOperation(operItem);
             }
             
-            //restart all operations
-            m_mobiSync.ResumeIPSync();
-            Application.DoEvents();
-
             //show the dialog
             m_progressDlg.Title = this.Title;
             // This blocks until the dialog closes, either by CloseDialog on auto close or by the
@@ -326,8 +324,9 @@ namespace Pelmevia.IPSyncMobile
             //clear all errors
             ClearErrors();
   
-            //and redo the operation
+            //and redo the operation (also after Cancel, which paused the sync)
             m_mobiSync.ClearQueue();
+            m_mobiSync.ResumeIPSync();
             foreach (IPSyncOperation operItem in m_DoOperation_Queued)
             {
                 m_mobiSync.QueueIPSyncOperation(operItem);

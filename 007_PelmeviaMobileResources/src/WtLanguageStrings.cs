@@ -19,6 +19,13 @@ namespace Pelmevia.Mobile.Resources
 		/// </summary>
 		public static System.Collections.Hashtable m_htLanguageStrings = null;
 		/// <summary>
+		/// The device table the translations are loaded from: msg_label is the key, msg_text the
+		/// translated text.
+		/// </summary>
+		public const string LANGUAGE_STRINGS_TABLE = "language_strings";
+		public const string MSG_LABEL_COL = "msg_label";
+		public const string MSG_TEXT_COL = "msg_text";
+		/// <summary>
 		/// Starts as an empty string, never null, so callers can read Length without checking for
 		/// null first.
 		/// </summary>

@@ -334,7 +334,10 @@ namespace Pelmevia.Mobile.ImageCapture
                 Size size = new Size(pictureBoxSignature.Width, pictureBoxSignature.Height);
                 m_bmpTempSignature = new Bitmap(size.Width, size.Height);
                 Graphics TempGraphic = Graphics.FromImage(m_bmpTempSignature);
-                BitBlt(TempGraphic.GetHdc(), 0, 0, size.Width, size.Height, ScreenGraphic.GetHdc(), 0, 0, SRCCOPY);
+                IntPtr hdcTemp = TempGraphic.GetHdc(), hdcScreen = ScreenGraphic.GetHdc();
+                BitBlt(hdcTemp, 0, 0, size.Width, size.Height, hdcScreen, 0, 0, SRCCOPY);
+                TempGraphic.ReleaseHdc(hdcTemp);
+                ScreenGraphic.ReleaseHdc(hdcScreen);
             }
             catch (System.Exception ex)
             {

@@ -39,7 +39,7 @@ namespace Pelmevia.Generated
 			this.AddField( cnPicture, (int)WtDbColumnTypes.Image, false );
 			// asset_id is registered as a string column, while AssetId reads and writes it as an
 			// int.
-			this.AddField( cnAssetId, (int)WtDbColumnTypes.String, false );
+			this.AddField( cnAssetId, (int)WtDbColumnTypes.Integer, false );
 			this.AddField( cnPicturePosition, (int)WtDbColumnTypes.Integer, false );
 			this.AddField( cnFilename, (int)WtDbColumnTypes.String, false );
 			this.AddField( cnRecordStatus, (int)WtDbColumnTypes.Integer, false );

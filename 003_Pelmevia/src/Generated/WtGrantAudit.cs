@@ -36,7 +36,8 @@ namespace Pelmevia.Generated
 			// Only the fields added here can be filled by Populate or used in the retrieve
 			// template.
 			base.AddField(cnAuditDate, 3, false);
-			base.AddField(cnGrantId, 0, false);
+			base.AddField(cnGrantId, 1, false);
+			base.AddField(cnSyncStatus, 1, false);
 		}
 
 		#endregion

@@ -47,6 +47,7 @@ namespace Pelmevia.Mobile.PPC
         /// Field order and types must stay as they are, because the native call fills this object
         /// by position.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
         public class SYSTEM_POWER_STATUS_EX
         {
 
@@ -68,6 +69,7 @@ namespace Pelmevia.Mobile.PPC
         /// Marshal.SizeOf on this class is sent as the length and compared with the call's result,
         /// so adding or reordering fields changes what counts as success.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
         public class SYSTEM_POWER_STATUS_EX2
         {
             public byte ACLineStatus;

@@ -22,6 +22,7 @@ using Pelmevia.Mobile.Utility;
 using Pelmevia.Mobile.PPC.Utility;
 
 using MobileAsset.AssetTrackingService;
+using WtDualObject = Pelmevia.Mobile.PPC.Utility.WtDualObject;
 
 namespace Pelmevia.Mobile.PPC
 {
@@ -595,7 +596,7 @@ namespace Pelmevia.Mobile.PPC
                         m_bStartedMASync = false;
 
                         // Exit if Upload fails
-                        if (retVal != MASync.UploadResult.UploadSuccessful)
+                        if (retVal != MASync.UploadResult.Success)
                         {
                             return;
                         }
@@ -1153,7 +1154,7 @@ namespace Pelmevia.Mobile.PPC
 
                 // now do an upload to clear out the dirty records
                 MASync.UploadResult results = MASync.Upload();
-                if (results != MASync.UploadResult.UploadSuccessful)
+                if (results != MASync.UploadResult.Success)
                 {
                     MessageBox.Show(WtLanguageStrings.MOBILEASSET_PPC_SWITCH_DB_UPLOAD_FAILED, this.Text);
                     // continue anyway, worst that can happen is user gets logged in later.

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using System.Runtime.InteropServices;
-using UtilityCF;
 
 namespace Pelmevia.Mobile.PPC
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data.SqlServerCe;
 
-using PelmeviaPPCAssetMobile;
 using Pelmevia.Mobile.Utility;
 
 namespace Pelmevia.Mobile.PPC

@@ -261,7 +261,7 @@ namespace Pelmevia.Mobile.PPC
 			// Cancelling returns false, and asset keeps whatever GetAssetOrSerial returned.
 			if (matchType == Asset.Rules.WtAssetRules.MatchType.MatchSerialMultipleAssets)
 			{
-				PPC.Asset.SearchForm searchForm = new Asset.SearchForm(sInput, Utility.WtObjectType.Asset);
+				PPC.Asset.SearchForm searchForm = new Asset.SearchForm(sInput, WtObjectType.Asset);
 				if (searchForm.ShowDialog() == DialogResult.OK)
 				{
 					// A fresh asset object is handed to GetAsset by ref, and the dialog's

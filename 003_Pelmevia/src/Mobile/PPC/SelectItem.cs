@@ -1,4 +1,3 @@
-using PocketPcUtility;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.IO.Ports;
 using Pelmevia.Mobile.PPC.Utility;
-using Pelmevia.UI.PPC;
 
 namespace Pelmevia.Mobile.PPC
 {

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using Pelmevia.Mobile.CustomControl;
 using Pelmevia.Mobile.PPC.Asset.Rules;
 using Pelmevia.Mobile.PPC.Utility;
-using Pelmevia.Mobile.CustomControl.Searching;
 using Pelmevia.Generated;
 using Pelmevia.Mobile.Resources;
 using Pelmevia.Mobile.Utility;
-using Pelmevia.Mobile.Database  ;
 
 namespace Pelmevia.Mobile.PPC.Asset
 {

@@ -6,19 +6,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 
-using PelmeviaCeDb;
 using Pelmevia.DataAccess.SqlCe;
-using Pelmevia.Basic;
 using Pelmevia.Mobile.PPC.Utility;
 using Pelmevia.Mobile.Utility;
 using Pelmevia.Utility;
 using Pelmevia.Mobile.CustomControl;
 using Pelmevia.Mobile.Resources;
-using Pelmevia.Mobile.PPC.TagDevice;
 using System.Data.SqlServerCe;
 using Pelmevia.Generated;
-
-using Pelmevia.Mobile.PPC.Asset.Barcode;
 
 namespace Pelmevia.Mobile.PPC.Asset
 {

@@ -1400,15 +1400,15 @@ namespace Pelmevia.Mobile.PPC.Asset
                 // set the amount of rotation
                 OpenNETCF.Drawing.RotationAngle angle;
                 // The rotation depends on how the device was held while signing, so the stored
-                // image comes out upright. Normal needs 270 degrees clockwise and the
-                // hardkeys-over-north layout needs 180.
-                if (sigCap.SigLayout == SignatureCapture.SignatureLayout.Normal)
+                // image comes out upright. LandscapeLeft needs 270 degrees clockwise and
+                // PortraitUp needs 180.
+                if (sigCap.SigLayout == SignatureCapture.SignatureLayout.LandscapeLeft)
                     angle = OpenNETCF.Drawing.RotationAngle.Clockwise270;
-                else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.UpsidedownFromNormal)
+                else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.LandscapeRight)
                     angle = OpenNETCF.Drawing.RotationAngle.Clockwise90;
-                else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.NormalHardkeysOverNorth)
+                else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.PortraitUp)
                     angle = OpenNETCF.Drawing.RotationAngle.Clockwise180;
-                else // OtherSide - upside down from hardkeys over north
+                else // PortraitDown - already upright
                     angle = OpenNETCF.Drawing.RotationAngle.Zero;
 
                 // create the rotated bitmap

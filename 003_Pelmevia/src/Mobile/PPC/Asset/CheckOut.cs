@@ -15,6 +15,8 @@ using Pelmevia.Mobile.Resources;
 using Pelmevia.Mobile.CustomControl;
 using OpenNETCF.Windows.Forms;
 using System.Collections.Generic;
+using System.Data.SqlServerCe;
+using DateTimePicker = System.Windows.Forms.DateTimePicker;
 
 namespace Pelmevia.Mobile.PPC.Asset
 {

@@ -763,15 +763,15 @@ namespace Pelmevia.Mobile.PPC.Asset
 
 				// Rotate bmp depending on signature capture layout setting
 				RotationAngle rotationAngle;
-				if (sigCap.SigLayout == SignatureCapture.SignatureLayout.Portrait_Device_Left)
+				if (sigCap.SigLayout == SignatureCapture.SignatureLayout.LandscapeLeft)
 				{
 					rotationAngle = RotationAngle.DEGREE_270;
 				}
-				else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.Portrait_Device_Right)
+				else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.LandscapeRight)
 				{
 					rotationAngle = RotationAngle.DEGREE_90;
 				}
-				else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.Landscape_Device_Down)
+				else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.PortraitUp)
 				{
 					rotationAngle = RotationAngle.DEGREE_180;
 				}

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 using Pelmevia.Generated;
 using Pelmevia.Mobile.Utility;
-using Pelmevia.Mobile.PPC.Lot;
 using Pelmevia.Mobile.CustomControl;
 using Pelmevia.Mobile.PPC.Asset.Rules;
 using DateTimePicker = Pelmevia.Mobile.CustomControl.DateTimePicker;
@@ -24,6 +23,47 @@ namespace Pelmevia.Mobile.PPC.Asset
             public bool DepartmentValid;
             public bool ManufacturerValid;
             public bool SupplierValid;
+        }
+
+        /// <summary>
+        /// Values of m_nAction (the pieces also test the bare numbers: 3 new, 1 edit).
+        /// </summary>
+        protected enum Action
+        {
+            Edit = 1,
+            Copy = 2,
+            New = 3
+        }
+
+        protected enum TabPageNum
+        {
+            Main = 0
+        }
+
+        protected static class ControlIndex
+        {
+            public static int LocationEdit { get { return EditText.LOCATION; } }
+        }
+
+        /// <summary>
+        /// Positions in ControlList (InitializeControlArray); the description, listed only when
+        /// asset type fields are editable, moves the location back one place.
+        /// </summary>
+        protected static class EditText
+        {
+            public const int ASSET = 0;
+            public const int ITEM = 1;
+            public static int LOCATION { get { return Pelmevia.Mobile.PPC.Utility.WtPpcUtility.EditAssetTypeFields ? 4 : 3; } }
+        }
+
+        /// <summary>
+        /// custom_field_setting.data_type of a dynamic field.
+        /// </summary>
+        protected enum WtDCFDataType
+        {
+            Text = 1,
+            Number = 2,
+            Date = 3
         }
         #endregion
 

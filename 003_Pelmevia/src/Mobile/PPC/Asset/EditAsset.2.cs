@@ -6,7 +6,6 @@ using Pelmevia.Mobile.Resources;
 using Pelmevia.Mobile.Utility;
 using Pelmevia.Mobile.CustomControl;
 using Pelmevia.Mobile.PPC.Utility;
-using TextLanguageID = Pelmevia.Mobile.Resources.WtLanguageStrings.TextLanguageID;
 
 namespace Pelmevia.Mobile.PPC.Asset {
 	#region Public Class EditAsset (Control-Class ONLY)

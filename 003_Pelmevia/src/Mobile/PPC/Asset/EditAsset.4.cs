@@ -5,20 +5,11 @@ using System.Collections;
 using Pelmevia.Generated;
 using Pelmevia.Mobile.CustomControl;
 using Pelmevia.DataAccess;
-using Pelmevia.DataAccess.Objects;
 using Pelmevia.DataAccess.SqlCe;
 using Pelmevia.Mobile.Resources;
 using Pelmevia.Mobile.PPC.Asset.Rules;
-using Pelmevia.Mobile.PPC.Datamatrix.Rules;
-using Pelmevia.Mobile.PPC.Department.Rules;
-using Pelmevia.Mobile.PPC.Supplier.Rules;
-using Pelmevia.Mobile.PPC.Manufacturer.Rules;
-using Pelmevia.Mobile.PPC.Location.Rules;
-using Pelmevia.Mobile.PPC.Site.Rules;
-using Pelmevia.Mobile.PPC.Tools;
 using Pelmevia.Mobile.Utility;
 using Pelmevia.Mobile.PPC.Utility;
-using Pelmevia.Mobile.PPC.StaticControl;
 using Pelmevia.Utility;
 
 

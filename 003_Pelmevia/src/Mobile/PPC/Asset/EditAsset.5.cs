@@ -9,18 +9,13 @@ using Pelmevia.Mobile;
 using Pelmevia.Mobile.Utility;
 using Pelmevia.Mobile.CustomControl;
 using Pelmevia.Mobile.Resources;
-using Pelmevia.Mobile.DataStore;
-
-using Pelmevia.Mobile.Database;
-using Pelmevia.Mobile.Database.Wntidr;
-using Pelmevia.Mobile.Database.Wntids;
 
 using Pelmevia.Mobile.PPC.Utility;
 using Pelmevia.Mobile.PPC.Asset.Rules;
 
 namespace Pelmevia.Mobile.PPC.Asset
 {
-	public partial class EditAsset : Pelmevia.Mobile.PPC.Utility.ScannableBaseForm
+	public partial class EditAsset : ScannableBaseForm
 	{
         private void LoadIcons()
         {

@@ -2,7 +2,6 @@ namespace Pelmevia.Mobile.PPC.Asset
 {
     using System;
     using System.Collections.Generic;
-    using Pelmevia.Mobile.PPC.Rules;
     using System.Windows.Forms;
     using Pelmevia.Generated;
     using Pelmevia.Mobile.PPC.Asset.Rules;

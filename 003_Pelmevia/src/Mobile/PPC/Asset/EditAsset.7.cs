@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Pelmevia.Mobile.UI;
 using Pelmevia.Mobile.Resources;
 using Pelmevia.Mobile.PPC.Asset.Rules;
 using Pelmevia.Mobile.Utility;

@@ -4,14 +4,12 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlServerCe;
 
-using Pelmevia.Mobile.PPC.Utility.Barcode;
 using Pelmevia.Mobile.PPC.Utility;
 using Pelmevia.Mobile.Utility;
 using Pelmevia.DataAccess.SqlCe;
 
 using Pelmevia.Mobile.Resources;
 using Pelmevia.Mobile.PPC.Asset.Rules;
-using Pelmevia.Mobile.PPC.Asset.Utility;
 using WtGenerated = Pelmevia.Generated;
 
 

@@ -13,7 +13,6 @@ using Pelmevia.Mobile.CustomControl;
 using Pelmevia.Mobile.Resources;
 using Pelmevia.Mobile.PPC.Asset.Rules;
 using Pelmevia.Mobile.PPC.Utility;
-using Pelmevia.Mobile.PPC.Resources;
 using Pelmevia.Utility;
 using Pelmevia.DataAccess.SqlCe;
 using DateTimePicker = Pelmevia.Mobile.CustomControl.DateTimePicker;
@@ -22,46 +21,6 @@ namespace Pelmevia.Mobile.PPC.Asset
 {
     public partial class EditAsset: ScannableBaseForm
     {
-        private WtAsset m_asset = null;
-        private int m_nAction = -1;
-
-        private bool m_bDirty = false;
-        private bool m_bLoading = false;
-
-        private TabControl tabControl1;
-        private TabPage tpDynamicField;
-        private TextBox usrdeftext1;
-        private TextBox usrdeftext2;
-        private TextBox usrdeftext3;
-        private TextBox usrdeftext4;
-        private TextBox usrdeftext5;
-        private TextBox usrdeftext6;
-        private TextBox usrdeftext7;
-        private TextBox usrdeftext8;
-        private TextBox usrdeftext9;
-        private TextBox usrdeftext10;
-        private bool m_bUsrdefText1NotExtra = true;
-        private bool m_bUsrdefText2NotExtra = true;
-        private bool m_bUsrdefText3NotExtra = true;
-        private bool m_bUsrdefText4NotExtra = true;
-        private bool m_bUsrdefText5NotExtra = true;
-        private bool m_bUsrdefText6NotExtra = true;
-        private bool m_bUsrdefText7NotExtra = true;
-        private bool m_bUsrdefText8NotExtra = true;
-        private bool m_bUsrdefText9NotExtra = true;
-        private bool m_bUsrdefText10NotExtra = true;
-
-        private bool m_bUsrdefText1ValuesLoaded = false;
-        private bool m_bUsrdefText2ValuesLoaded = false;
-        private bool m_bUsrdefText3ValuesLoaded = false;
-        private bool m_bUsrdefText4ValuesLoaded = false;
-        private bool m_bUsrdefText5ValuesLoaded = false;
-        private bool m_bUsrdefText6ValuesLoaded = false;
-        private bool m_bUsrdefText7ValuesLoaded = false;
-        private bool m_bUsrdefText8ValuesLoaded = false;
-        private bool m_bUsrdefText9ValuesLoaded = false;
-        private bool m_bUsrdefText10ValuesLoaded = false;
-
         /// <summary>
         /// Runs when the box loses focus. A non-empty entry is checked only while
         /// m_bUsrdefText1NotExtra is set. It must match one allowed value, ignoring case and
@@ -432,28 +391,6 @@ namespace Pelmevia.Mobile.PPC.Asset
                 m_bDirty = true;
             }
         }
-
-        private CapturePicture ctrlCapPict;
-        private WtDCFRules dcfRules;
-        private TextBox DynamicText;
-        private ImageButton DynamicValues;
-        private TextBox DynamicNumeric;
-        private DateTimePicker DynamicDate;
-        private ClickableLabel DynamicLabel;
-        private ArrayList m_RequiredDynamicFields;
-        private ArrayList m_GlobalFields;
-        private Dictionary<int, object> globalValues;
-        private ArrayList pinnedDCF;
-        private ArrayList m_alUserdefText1Values;
-        private ArrayList m_alUserdefText2Values;
-        private ArrayList m_alUserdefText3Values;
-        private ArrayList m_alUserdefText4Values;
-        private ArrayList m_alUserdefText5Values;
-        private ArrayList m_alUserdefText6Values;
-        private ArrayList m_alUserdefText7Values;
-        private ArrayList m_alUserdefText8Values;
-        private ArrayList m_alUserdefText9Values;
-        private ArrayList m_alUserdefText10Values;
 
         #region "Functions"
 

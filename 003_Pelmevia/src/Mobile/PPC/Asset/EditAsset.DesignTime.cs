@@ -3,7 +3,6 @@ using System.Data.SqlServerCe;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Pelmevia.Mobile.AssetDb;
 using Pelmevia.Mobile.PPC.Utility;
 
 using Keys = OpenNETCF.Windows.Forms.Keys;

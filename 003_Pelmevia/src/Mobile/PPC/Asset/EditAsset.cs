@@ -2,7 +2,6 @@ namespace Pelmevia.Mobile.PPC.Asset
 {
     using Pelmevia;
     using Pelmevia.Mobile;
-    using Pelmevia.Mobile.Adapter;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -10,14 +9,10 @@ namespace Pelmevia.Mobile.PPC.Asset
     using System.Web;
     using System.Windows.Forms;
 
-    using MobileUtility;
-    using Pelmevia.Common;
     using Pelmevia.Mobile.CustomControl;
     using Pelmevia.Mobile.PPC;
-    using Pelmevia.Mobile.PPC.Asset.Transactions;
     using Pelmevia.Mobile.PPC.Asset.Rules;
     using Pelmevia.Mobile.PPC.Utility;
-    using Pelmevia.Mobile.PresenterBase;
 
     using Microsoft.WindowsCE.Forms;
 
@@ -31,8 +26,8 @@ namespace Pelmevia.Mobile.PPC.Asset
 		private System.Collections.Hashtable m_all_customControls= new System.Collections.Hashtable();
 
         /// <summary>
-        /// Holds the view action as an int, cast from ViewAction; the setter stores any int without
-        /// checking that it is a defined ViewAction value.
+        /// Holds the view action as an int, cast from Action; the setter stores any int without
+        /// checking that it is a defined Action value.
         /// </summary>
         public int ActionRequested
         {
@@ -323,7 +318,7 @@ namespace Pelmevia.Mobile.PPC.Asset
             m_asset = asset;
             // The action starts as edit here and as new in the other constructor; callers can
             // still change it through ActionRequested.
-            m_nAction = (int)ViewAction.EditData;
+            m_nAction = (int)Action.Edit;
 
             // The picture control's limit is taken from the shared device setting, so this screen
             // and other screens capture at most the same number of pictures.
@@ -338,7 +333,7 @@ namespace Pelmevia.Mobile.PPC.Asset
             Constructor();
 
             m_asset = new Pelmevia.Generated.WtAsset();
-            m_nAction = (int)ViewAction.NewData;
+            m_nAction = (int)Action.New;
 
             ctrlCapPict.MaxPics = WtPpcUtility.MaxPictures;
         }

@@ -8,7 +8,6 @@ using Pelmevia.Mobile.PPC.Utility;
 using Pelmevia.Mobile.Utility;
 using Pelmevia.Generated;
 using System.Windows.Forms;
-using Pelmevia.OpenCe;
 
 namespace Pelmevia.Mobile.PPC.Asset
 {

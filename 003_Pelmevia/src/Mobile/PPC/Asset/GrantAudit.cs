@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 using Pelmevia.DataAccess.SqlCe;
 using Pelmevia.Mobile.CustomControl;
-using Pelmevia.Mobile.PPC.Controls;
 using Pelmevia.Mobile.PPC.Utility;
 using Pelmevia.Mobile.Resources;
 using Pelmevia.Mobile.Utility;
@@ -258,7 +257,7 @@ namespace Pelmevia.Mobile.PPC.Asset
             // the lookup throws, the built-in language string is used.
             WtLabel oLabel = new WtLabel();
             oLabel.AddKeyField("form_id");
-            oLabel.FormId = (int)WtMobileForm.WT_FORM_PPC_GRANT_AUDIT;
+            oLabel.FormId = (int)WtFormType.GrantAudit;
             oLabel.AddKeyField("field");
 
             Text = WtLanguageStrings.MOBILEASSET_PPC_GRANTAUDIT_TITLE;

@@ -90,7 +90,7 @@ namespace Pelmevia.Mobile.PPC.Asset
             // Callbacks arrive off the UI thread. Compact Framework Control.Invoke accepts only
             // EventHandler-style delegates, so each handler is wrapped in that signature and
             // receives the payload as its sender.
-            textBoxStatus.Invoke(new EventHandler(UpdateEvent), new[] { sender });
+            textBoxStatus.Invoke(new EventHandler(UpdateEvent), new[] { sender, EventArgs.Empty });
         }
 
         private void UpdateEvent(object sender, EventArgs args)
@@ -114,7 +114,7 @@ namespace Pelmevia.Mobile.PPC.Asset
             IPSyncService.PelmeviaError[] wErrs = (IPSyncService.PelmeviaError[])sender;
             // The array is wrapped in an object[] so Invoke passes it as one argument instead of
             // spreading its elements as separate arguments.
-            textBoxStatus.Invoke(new EventHandler(UpdateStatusText), new object[] { wErrs });
+            textBoxStatus.Invoke(new EventHandler(UpdateStatusText), new object[] { wErrs, EventArgs.Empty });
         }
 
         private void UpdateStatusText(object sender, EventArgs args)
@@ -130,7 +130,7 @@ namespace Pelmevia.Mobile.PPC.Asset
 
         private void OnOperationProgress(object sender)
         {
-            progressBar1.Invoke(new EventHandler(UpdateProgress), new[] { sender });
+            progressBar1.Invoke(new EventHandler(UpdateProgress), new[] { sender, EventArgs.Empty });
         }
 
         private void UpdateProgress(object sender, EventArgs e)
@@ -145,7 +145,7 @@ namespace Pelmevia.Mobile.PPC.Asset
         
         private void OnServiceConnectionStatusCheck(object sender)
         {
-            txtURL.Invoke(new EventHandler(UpdateLabel), new[] { sender });
+            txtURL.Invoke(new EventHandler(UpdateLabel), new[] { sender, EventArgs.Empty });
         }
 
         private void UpdateLabel(object sender, EventArgs e)

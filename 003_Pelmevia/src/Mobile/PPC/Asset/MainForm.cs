@@ -10,7 +10,6 @@ using System.Resources;
 using Pelmevia.Generated;
 using Pelmevia.Mobile.CustomControl;
 using Pelmevia.Mobile.PPC;
-using Pelmevia.Mobile.PPC.Asset.Utility;
 using Pelmevia.Mobile.PPC.Asset.Rules;
 using Pelmevia.Mobile.PPC.Utility;
 using Pelmevia.Mobile.Resources;

@@ -19,7 +19,7 @@ using Pelmevia.Utility;
 
 namespace Pelmevia.Mobile.PPC.Asset
 {
-    public class Maint : Pelmevia.Mobile.Utility.ScannableBaseForm
+    public class Maint : ScannableBaseForm
     {
         private bool bInfoClicked = false;
         private ClickableLabel lblCompletedOn;

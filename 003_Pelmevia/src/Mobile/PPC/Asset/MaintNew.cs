@@ -6,7 +6,6 @@ namespace Pelmevia.Mobile.PPC.Asset
     using System.Drawing;
     using System.Windows.Forms;
     using Pelmevia.Generated;
-    using Pelmevia.Mobile.PPC.ImageHelper;
     using Pelmevia.Mobile.PPC.Asset.Rules;
     using Pelmevia.Mobile.PPC.Utility;
     using Microsoft.WindowsCE.Forms;

@@ -132,7 +132,7 @@ namespace Pelmevia.Mobile.PPC.Asset
             //load asset's label text
             WtLabel label = new WtLabel();
             label.AddKeyField(WtLabel.cnFormId);
-            label.FormId = (int)Pelmevia.Mobile.MobileAssetGlobals.MOBILE_FORM.FORM_SCHEDULE;
+            label.FormId = (int)WtFormType.Schedule;
             label.AddKeyField(WtLabel.cnField);
 
             // The asset tag label comes from the label table, keyed by form id and field name; if

@@ -11,7 +11,7 @@ using Pelmevia.Generated;
 
 namespace Pelmevia.Mobile.PPC.Asset
 {
-	public class SearchForm : Pelmevia.Mobile.PPC.Asset.ScannableBaseForm
+	public class SearchForm : ScannableBaseForm
 	{
 		private Pelmevia.Mobile.CustomControl.ImageButton FindButton;
 		private System.Windows.Forms.TextBox FindEdit;

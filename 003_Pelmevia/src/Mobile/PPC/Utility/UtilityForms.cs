@@ -2,9 +2,6 @@ using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using Pelmevia.DataAccess.SqlCe;
 
-using Pelmevia_Mobile_CF.SqlCe;
-using UtilityCF;
-
 namespace Pelmevia.Mobile.PPC.Utility
 {
 	/// <summary>
@@ -41,7 +38,8 @@ namespace Pelmevia.Mobile.PPC.Utility
 		Maint = 10208,
 		AssetLookup = 10209,
 		GrantAudit = 10210,
-		LabelTemplates = 10211
+		LabelTemplates = 10211,
+		Schedule = 10212
 	}
 
 	/// <summary>

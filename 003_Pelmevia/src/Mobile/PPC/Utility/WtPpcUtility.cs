@@ -20,7 +20,6 @@ using Pelmevia.DataAccess.SqlCe;
 using Pelmevia.Mobile.Utility;
 using Pelmevia.Mobile.Resources;
 using Pelmevia.Generated;
-using Pelmevia.Data;
 using MobileAsset.AssetTrackingService;
 using Pelmevia.IPSyncMobile;
 
@@ -57,6 +56,9 @@ namespace Pelmevia.Mobile.PPC.Utility
 
         private const string gsDelimiter = ",";
 
+        // RequireSignature when the parms row has no setting: neither "yes" nor "no", so ask.
+        public const string SIGNATURE_ASK = "ask";
+
         public const string PPC_CAB_FILE_NAME = "MobileAssetPPC.CAB";
         public static string PPC_CAB_FILE_PATH
         {
@@ -72,6 +74,9 @@ namespace Pelmevia.Mobile.PPC.Utility
         public const string MAServiceName = "/PelmeviaMobileAssetService";
         public static string IPSyncServiceUrl = ""; //IPSync Web Service URL
         public const string IPSyncServiceName = "/PelmeviaMobileAssetService";
+
+        // IPSync command ids; CONNECT opens every sync batch.
+        public enum IPSyncCommands { CONNECT = 1 }
 
         public static string COMPANY_NAME = "";
 
@@ -254,7 +259,7 @@ namespace Pelmevia.Mobile.PPC.Utility
             try
             {
                 WtSite site = new WtSite();
-                site.AddKeyField(WtSite.SITE_NAME_COL);
+                site.AddKeyField(WtSite.cnSiteName);
                 site.SiteName = sSite;
                 if (site.Retrieve(WtPpcUtility.cn))
                 {
@@ -282,21 +287,21 @@ namespace Pelmevia.Mobile.PPC.Utility
             {
                 WtSqlSelect sql = new WtSqlSelect();
 
-                sql.AddFromTable(WtBase.SITE_TABLE);
-                sql.AddFromTable(WtBase.LOCATION_TABLE);
+                sql.AddFromTable(WtSite.dbTableName);
+                sql.AddFromTable(WtLocation.dbTableName);
 
-                sql.AddSelectColumn(WtBase.LOCATION_TABLE + "." + WtLocation.SITE_ID_COL + " AS " + WtLocation.SITE_ID_COL);
-                sql.AddSelectColumn(WtBase.LOCATION_PK);
+                sql.AddSelectColumn(WtLocation.dbTableName + "." + WtLocation.cnSiteId + " AS " + WtLocation.cnSiteId);
+                sql.AddSelectColumn(WtLocation.cnLocationId);
                 
-                sql.AddWhereCriteria(WtBase.SITE_TABLE + "." + WtBase.SITE_PK, "=", WtBase.LOCATION_TABLE + "." + WtBase.SITE_PK, false);
-                sql.AddWhereCriteria(WtLocation.LOCATION_CODE_COL, "=", sLocation);
-                sql.AddWhereCriteria(WtSite.SITE_NAME_COL, "=", sSite);
+                sql.AddWhereCriteria(WtSite.dbTableName + "." + WtSite.cnSiteId, "=", WtLocation.dbTableName + "." + WtSite.cnSiteId, false);
+                sql.AddWhereCriteria(WtLocation.cnLocationCode, "=", sLocation);
+                sql.AddWhereCriteria(WtSite.cnSiteName, "=", sSite);
 
 
                 WtSqlResults queryRes = sql.ExecuteSql(WtPpcUtility.cn);
                 if (queryRes.GetRowCount() > 0)
                 {
-                    return queryRes.GetValueAsInt(WtBase.LOCATION_PK, 0);
+                    return queryRes.GetValueAsInt(WtLocation.cnLocationId, 0);
                 }
                 else
                 {
@@ -317,7 +322,7 @@ namespace Pelmevia.Mobile.PPC.Utility
             try
             {
                 WtManufacturer manufacturer = new WtManufacturer();
-                manufacturer.AddKeyField(WtManufacturer.MANUFACTURER_NAME_COL);
+                manufacturer.AddKeyField(WtManufacturer.cnManufacturerName);
                 manufacturer.ManufacturerName = sManufacturer;
                 if (manufacturer.Retrieve(WtPpcUtility.cn))
                 {
@@ -342,7 +347,7 @@ namespace Pelmevia.Mobile.PPC.Utility
             try
             {
                 WtDepartment department = new WtDepartment();
-                department.AddKeyField(WtDepartment.DEPARTMENT_CODE_COL);
+                department.AddKeyField(WtDepartment.cnDepartmentCode);
                 department.DepartmentCode = sDept;
 
                 if (department.Retrieve(WtPpcUtility.cn))
@@ -368,7 +373,7 @@ namespace Pelmevia.Mobile.PPC.Utility
             try
             {
                 WtSupplier supplier = new WtSupplier();
-                supplier.AddKeyField(WtSupplier.SUPPLIER_NUMBER_COL);
+                supplier.AddKeyField(WtSupplier.cnSupplierNumber);
                 supplier.SupplierNumber = sSupplier;
 
                 if (supplier.Retrieve(WtPpcUtility.cn))
@@ -394,7 +399,7 @@ namespace Pelmevia.Mobile.PPC.Utility
             try
             {
                 WtDisposeReason reason = new WtDisposeReason();
-                reason.AddKeyField(WtDisposeReason.REASON_TEXT_COL);
+                reason.AddKeyField(WtDisposeReason.cnReasonText);
                 reason.ReasonText = sReason;
 
                 if (reason.Retrieve(WtPpcUtility.cn))
@@ -422,20 +427,20 @@ namespace Pelmevia.Mobile.PPC.Utility
             {
                 WtSqlSelect sql = new WtSqlSelect();
 
-                sql.AddFromTable(WtBase.SITE_TABLE);
-                sql.AddFromTable(WtBase.LOCATION_TABLE);
+                sql.AddFromTable(WtSite.dbTableName);
+                sql.AddFromTable(WtLocation.dbTableName);
 
-                sql.AddSelectColumn(WtLocation.LOCATION_CODE_COL);
-                sql.AddSelectColumn(WtSite.SITE_NAME_COL);
+                sql.AddSelectColumn(WtLocation.cnLocationCode);
+                sql.AddSelectColumn(WtSite.cnSiteName);
 
-                sql.AddWhereCriteria(WtBase.SITE_TABLE + "." + WtBase.SITE_PK, "=", WtBase.LOCATION_TABLE + "." + WtBase.SITE_PK, false);
-                sql.AddWhereCriteria(WtBase.LOCATION_PK, "=", nLocationID);
+                sql.AddWhereCriteria(WtSite.dbTableName + "." + WtSite.cnSiteId, "=", WtLocation.dbTableName + "." + WtSite.cnSiteId, false);
+                sql.AddWhereCriteria(WtLocation.cnLocationId, "=", nLocationID);
 
                 WtSqlResults queryRes = sql.ExecuteSql(WtPpcUtility.cn);
                 if (queryRes.GetRowCount() == 1)
                 {
-                    sLocation = queryRes.GetValueAsString(WtLocation.LOCATION_CODE_COL, 0);
-                    sSite = queryRes.GetValueAsString(WtSite.SITE_NAME_COL, 0);
+                    sLocation = queryRes.GetValueAsString(WtLocation.cnLocationCode, 0);
+                    sSite = queryRes.GetValueAsString(WtSite.cnSiteName, 0);
                     return true;
                 }
                 else
@@ -459,16 +464,16 @@ namespace Pelmevia.Mobile.PPC.Utility
             {
                 WtSqlSelect sql = new WtSqlSelect();
 
-                sql.AddSelectColumn(WtManufacturer.MANUFACTURER_NAME_COL);
+                sql.AddSelectColumn(WtManufacturer.cnManufacturerName);
 
-                sql.AddFromTable(WtBase.MANUFACTURER_TABLE);
+                sql.AddFromTable(WtManufacturer.dbTableName);
 
-                sql.AddWhereCriteria(WtBase.MANUFACTURER_TABLE + "." + WtBase.MANUFACTURER_PK, "=", nManufacturerID);
+                sql.AddWhereCriteria(WtManufacturer.dbTableName + "." + WtManufacturer.cnManufacturerId, "=", nManufacturerID);
 
                 WtSqlResults queryRes = sql.ExecuteSql(WtPpcUtility.cn);
                 if (queryRes.GetRowCount() == 1)
                 {
-                    sManufacturerName = queryRes.GetValueAsString(WtManufacturer.MANUFACTURER_NAME_COL, 0);
+                    sManufacturerName = queryRes.GetValueAsString(WtManufacturer.cnManufacturerName, 0);
                     return true;
                 }
                 else
@@ -492,16 +497,16 @@ namespace Pelmevia.Mobile.PPC.Utility
             {
                 WtSqlSelect sql = new WtSqlSelect();
 
-                sql.AddSelectColumn(WtSupplier.SUPPLIER_NUMBER_COL);
+                sql.AddSelectColumn(WtSupplier.cnSupplierNumber);
 
-                sql.AddFromTable(WtBase.SUPPLIER_TABLE);
+                sql.AddFromTable(WtSupplier.dbTableName);
 
-                sql.AddWhereCriteria(WtBase.SUPPLIER_TABLE + "." + WtBase.SUPPLIER_PK, "=", nSupplierID);
+                sql.AddWhereCriteria(WtSupplier.dbTableName + "." + WtSupplier.cnSupplierId, "=", nSupplierID);
 
                 WtSqlResults queryRes = sql.ExecuteSql(WtPpcUtility.cn);
                 if (queryRes.GetRowCount() == 1)
                 {
-                    sSupplierNumber = queryRes.GetValueAsString(WtSupplier.SUPPLIER_NUMBER_COL, 0);
+                    sSupplierNumber = queryRes.GetValueAsString(WtSupplier.cnSupplierNumber, 0);
                     return true;
                 }
                 else
@@ -741,12 +746,12 @@ namespace Pelmevia.Mobile.PPC.Utility
             {
                 WtSqlSelect sql = new WtSqlSelect();
                 //set the FROM database table name
-                sql.AddFromTable(WtBase.USER_PRIVILEGE_TABLE);
+                sql.AddFromTable(WtUserPrivilege.dbTableName);
 
-                sql.AddSelectColumn(WtUserPrivilege.USER_ID_COL);
-                sql.AddSelectColumn(WtUserPrivilege.SECURITY_CODE_COL);
+                sql.AddSelectColumn(WtUserPrivilege.cnUserId);
+                sql.AddSelectColumn(WtUserPrivilege.cnSecurityCode);
 
-                sql.AddWhereCriteria(WtUserPrivilege.USER_ID_COL, "=", nUserId);
+                sql.AddWhereCriteria(WtUserPrivilege.cnUserId, "=", nUserId);
 
                 //run SELECT SQL string against database to get data
                 WtSqlResults queryRes = sql.ExecuteSql(WtPpcUtility.cn);
@@ -759,59 +764,59 @@ namespace Pelmevia.Mobile.PPC.Utility
 
                 for (int i = 0; i < queryRes.RowCount; i++)
                 {
-                    // Column 1 is SECURITY_CODE_COL, because it is the second select column.
+                    // Column 1 is cnSecurityCode, because it is the second select column.
                     string sSecurityCode = queryRes.GetValueAsString(1, i);
                     switch (sSecurityCode)
                     {
-                        case WtUserPrivilege.SECURITY_CODE_NEW:
+                        case WtPrivilegeType.New:
                             WtPpcUtility.UserLoggedOn.CanNew = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_NEW_ASSET:
+                        case WtPrivilegeType.NewAsset:
                             WtPpcUtility.UserLoggedOn.CanNewAsset = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_EDIT_ASSET:
+                        case WtPrivilegeType.EditAsset:
                             WtPpcUtility.UserLoggedOn.CanEditAsset = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_NEW_ASSET_TYPE:
+                        case WtPrivilegeType.NewAssetType:
                             WtPpcUtility.UserLoggedOn.CanNewAssetType = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_NEW_CUSTOMER:
+                        case WtPrivilegeType.NewCustomer:
                             WtPpcUtility.UserLoggedOn.CanNewCustomer = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_NEW_DEPARTMENT:
+                        case WtPrivilegeType.NewDepartment:
                             WtPpcUtility.UserLoggedOn.CanNewDepartment = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_NEW_DEPRECIATION_CLASS:
+                        case WtPrivilegeType.NewDepreciationClass:
                             WtPpcUtility.UserLoggedOn.CanNewDepreciationClass = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_NEW_EMPLOYEE:
+                        case WtPrivilegeType.NewEmployee:
                             WtPpcUtility.UserLoggedOn.CanNewEmployee = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_NEW_LOCATION:
+                        case WtPrivilegeType.NewLocation:
                             WtPpcUtility.UserLoggedOn.CanNewLocation = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_NEW_MANUFACTURER:
+                        case WtPrivilegeType.NewManufacturer:
                             WtPpcUtility.UserLoggedOn.CanNewManufacturer = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_NEW_VENDOR:
+                        case WtPrivilegeType.NewVendor:
                             WtPpcUtility.UserLoggedOn.CanNewVendor = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_MOVE:
+                        case WtPrivilegeType.Move:
                             WtPpcUtility.UserLoggedOn.CanMove = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_DISPOSE:
+                        case WtPrivilegeType.Dispose:
                             WtPpcUtility.UserLoggedOn.CanDispose = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_CHECK_IN:
+                        case WtPrivilegeType.CheckIn:
                             WtPpcUtility.UserLoggedOn.CanCheckIn = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_CHECK_OUT:
+                        case WtPrivilegeType.CheckOut:
                             WtPpcUtility.UserLoggedOn.CanCheckOut = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_MAINTENANCE:
+                        case WtPrivilegeType.Maintenance:
                             WtPpcUtility.UserLoggedOn.CanMaintenance = true;
                             break;
-                        case WtUserPrivilege.SECURITY_CODE_AUDIT:
+                        case WtPrivilegeType.Audit:
                             WtPpcUtility.UserLoggedOn.CanAudit = true;
                             break;
                         default:
@@ -821,9 +826,9 @@ namespace Pelmevia.Mobile.PPC.Utility
 
                 // check if the user has access to all sites
                 WtUserSite userSite = new WtUserSite();
-                userSite.AddKeyField(WtUserSite.USER_ID_COL);
+                userSite.AddKeyField(WtUserSite.cnUserId);
                 userSite.UserId = nUserId;
-                userSite.AddKeyField(WtUserSite.SITE_ID_COL);
+                userSite.AddKeyField(WtUserSite.cnSiteId);
                 // A user-site row with SiteId 0 marks access to all sites. Without that row the
                 // flag is false, even if the user has rows for every individual site.
                 userSite.SiteId = 0; // all sites
@@ -854,19 +859,19 @@ namespace Pelmevia.Mobile.PPC.Utility
                 WtSqlSelect sql = new WtSqlSelect();
 
                 //set the FROM database table name
-                sql.AddFromTable(WtBase.PARM_TABLE);
+                sql.AddFromTable(WtParm.dbTableName);
 
-                sql.AddSelectColumn(WtParm.LINKING_ON_COL);
-                sql.AddSelectColumn(WtParm.EDIT_ASSET_TYPE_FIELDS_COL);
-                sql.AddSelectColumn(WtParm.ALLOW_DUPLICATE_SN_COL);
-                sql.AddSelectColumn(WtParm.DUE_DATE_ON_NEXT_WEEK_DAY_COL);
-                sql.AddSelectColumn(WtParm.CHECKOUT_USE_WEEK_DAYS_COL);
-                sql.AddSelectColumn(WtParm.RESERVATION_ON_COL);
-                sql.AddSelectColumn(WtParm.MAX_PICTURES_COL);
-                sql.AddSelectColumn(WtParm.REQUIRE_SIGNATURE_COL);
-                sql.AddSelectColumn(WtParm.DECIMAL_PLACES_COL);
-                sql.AddSelectColumn(WtParm.PROMPT_UPLOAD_TIME_COL);
-                sql.AddSelectColumn(WtParm.PROMPT_FULL_SYNC_TIME_COL);
+                sql.AddSelectColumn(WtParm.cnLinkingOn);
+                sql.AddSelectColumn(WtParm.cnEditAssetTypeFields);
+                sql.AddSelectColumn(WtParm.cnAllowDuplicatSerialNumber);
+                sql.AddSelectColumn(WtParm.cnDueDateOnNextWeekDay);
+                sql.AddSelectColumn(WtParm.cnCheckoutUsesWeekDays);
+                sql.AddSelectColumn(WtParm.cnReservationOn);
+                sql.AddSelectColumn(WtParm.cnMaxPictures);
+                sql.AddSelectColumn(WtParm.cnRequireSignature);
+                sql.AddSelectColumn(WtParm.cnDecimalPlaces);
+                sql.AddSelectColumn(WtParm.cnPromptUploadTime);
+                sql.AddSelectColumn(WtParm.cnPromptFullSyncTime);
 
                 //run SELECT SQL string against database to get data
                 WtSqlResults queryRes = sql.ExecuteSql(WtPpcUtility.cn);
@@ -874,37 +879,37 @@ namespace Pelmevia.Mobile.PPC.Utility
                 // or several, the current static values stay as they were.
                 if (queryRes.GetRowCount() == 1)
                 {
-                    string sLinkingOn = queryRes.GetValueAsString(WtParm.LINKING_ON_COL, 0);
+                    string sLinkingOn = queryRes.GetValueAsString(WtParm.cnLinkingOn, 0);
                     LinkingOn = ConvertToBoolean(sLinkingOn);
-                    string sEditFields = queryRes.GetValueAsString(WtParm.EDIT_ASSET_TYPE_FIELDS_COL, 0);
+                    string sEditFields = queryRes.GetValueAsString(WtParm.cnEditAssetTypeFields, 0);
                     EditAssetTypeFields = ConvertToBoolean(sEditFields);
-                    string sDup = queryRes.GetValueAsString(WtParm.ALLOW_DUPLICATE_SN_COL, 0);
+                    string sDup = queryRes.GetValueAsString(WtParm.cnAllowDuplicatSerialNumber, 0);
                     AllowDuplicateSerialNumber = ConvertToBoolean(sDup);
-                    string sWeekDay = queryRes.GetValueAsString(WtParm.DUE_DATE_ON_NEXT_WEEK_DAY_COL, 0);
+                    string sWeekDay = queryRes.GetValueAsString(WtParm.cnDueDateOnNextWeekDay, 0);
                     DueDateOnNextWeekDay = ConvertToBoolean(sWeekDay);
-                    string sCheckoutWeekDay = queryRes.GetValueAsString(WtParm.CHECKOUT_USE_WEEK_DAYS_COL, 0);
+                    string sCheckoutWeekDay = queryRes.GetValueAsString(WtParm.cnCheckoutUsesWeekDays, 0);
                     CheckoutUsesWeekDays = ConvertToBoolean(sCheckoutWeekDay);
-                    string sReserve = queryRes.GetValueAsString(WtParm.RESERVATION_ON_COL, 0);
+                    string sReserve = queryRes.GetValueAsString(WtParm.cnReservationOn, 0);
                     ReservationOn = ConvertToBoolean(sReserve);
-                    string sSignature = queryRes.GetValueAsString(WtParm.REQUIRE_SIGNATURE_COL, 0);
+                    string sSignature = queryRes.GetValueAsString(WtParm.cnRequireSignature, 0);
                     // A stored signature setting is compared in lower case. An empty or null value
-                    // falls back to WtAssetLog.SIGNATURE_ASK.
+                    // falls back to SIGNATURE_ASK.
                     if (!string.IsNullOrEmpty(sSignature))
                     {
                         RequireSignature = sSignature.ToLower();
                     }
                     else
                     {
-                        RequireSignature = WtAssetLog.SIGNATURE_ASK;
+                        RequireSignature = SIGNATURE_ASK;
                     }
-                    int nPic = queryRes.GetValueAsInt(WtParm.MAX_PICTURES_COL, 0);
+                    int nPic = queryRes.GetValueAsInt(WtParm.cnMaxPictures, 0);
                     MaxPictures = nPic;
-                    int nDec = queryRes.GetValueAsInt(WtParm.DECIMAL_PLACES_COL, 0);
+                    int nDec = queryRes.GetValueAsInt(WtParm.cnDecimalPlaces, 0);
                     DecimalPlaces = nDec;
                     // A value of 0 or less read here is kept, but the getter reports 60 minutes
                     // instead (1440 for full sync).
-                    PromptUploadTime = queryRes.GetValueAsInt(WtParm.PROMPT_UPLOAD_TIME_COL, 0);
-                    PromptFullSyncTime = queryRes.GetValueAsInt(WtParm.PROMPT_FULL_SYNC_TIME_COL, 0);
+                    PromptUploadTime = queryRes.GetValueAsInt(WtParm.cnPromptUploadTime, 0);
+                    PromptFullSyncTime = queryRes.GetValueAsInt(WtParm.cnPromptFullSyncTime, 0);
                 }
             }
             catch (Exception e)
@@ -943,15 +948,15 @@ namespace Pelmevia.Mobile.PPC.Utility
                     // cleared, and each assignment goes through the setters, which may write to
                     // the database.
                     sql.MaxRows = 2;
-                    sql.AddFromTable(WtBase.SITE_TABLE);
-                    sql.AddSelectColumn(WtSite.SITE_ID_COL);
-                    sql.AddSelectColumn(WtSite.SITE_NAME_COL);
+                    sql.AddFromTable(WtSite.dbTableName);
+                    sql.AddSelectColumn(WtSite.cnSiteId);
+                    sql.AddSelectColumn(WtSite.cnSiteName);
 
                     WtSqlResults queryRes = sql.ExecuteSql(WtPpcUtility.cn);
                     if (queryRes.GetRowCount() == 1)
                     {
-                        DefaultFromSite = queryRes.GetValueAsString(WtSite.SITE_NAME_COL, 0);
-                        DefaultToSite = queryRes.GetValueAsString(WtSite.SITE_NAME_COL, 0);
+                        DefaultFromSite = queryRes.GetValueAsString(WtSite.cnSiteName, 0);
+                        DefaultToSite = queryRes.GetValueAsString(WtSite.cnSiteName, 0);
                     }
                     else
                     {
@@ -977,7 +982,7 @@ namespace Pelmevia.Mobile.PPC.Utility
                 WtLanguageStrings.m_htLanguageStrings = new Hashtable();
                 WtSqlSelect sql = new WtSqlSelect();
                 //set the FROM database table name
-                sql.AddFromTable(WtBase.LANGUAGE_STRINGS_TABLE);
+                sql.AddFromTable(WtLanguageStrings.LANGUAGE_STRINGS_TABLE);
 
                 sql.AddSelectColumn(WtLanguageStrings.MSG_LABEL_COL);
                 sql.AddSelectColumn(WtLanguageStrings.MSG_TEXT_COL);
@@ -1152,16 +1157,16 @@ namespace Pelmevia.Mobile.PPC.Utility
                 WtSqlSelect sql = new WtSqlSelect();
 
                 //set the FROM database table name
-                sql.AddFromTable(WtBase.PARM_TABLE);
+                sql.AddFromTable(WtParm.dbTableName);
 
-                sql.AddSelectColumn(WtParm.PRINT_LABELS_COL);
+                sql.AddSelectColumn(WtParm.cnPrintLabels);
                 WtSqlResults queryRes = sql.ExecuteSql(WtPpcUtility.cn);
 
                 // A label option is read only when the parm table holds exactly one row.
                 // Otherwise, or on any error, the result is false.
                 if (queryRes.GetRowCount() == 1)
                 {
-                    string sValue = queryRes.GetValueAsString(WtParm.PRINT_LABELS_COL, 0);
+                    string sValue = queryRes.GetValueAsString(WtParm.cnPrintLabels, 0);
                     bCanPrintLabels = ConvertToBoolean(sValue);
                 }
             }
@@ -1181,16 +1186,16 @@ namespace Pelmevia.Mobile.PPC.Utility
                 WtSqlSelect sql = new WtSqlSelect();
 
                 //set the FROM database table name
-                sql.AddFromTable(WtBase.PARM_TABLE);
+                sql.AddFromTable(WtParm.dbTableName);
 
-                sql.AddSelectColumn(WtParm.PRINT_TEXT_COL);
+                sql.AddSelectColumn(WtParm.cnPrintText);
                 WtSqlResults queryRes = sql.ExecuteSql(WtPpcUtility.cn);
 
                 // Same rule as CanPrintLabels: exactly one parm row is needed, and otherwise the
                 // result is false.
                 if (queryRes.GetRowCount() == 1)
                 {
-                    string sValue = queryRes.GetValueAsString(WtParm.PRINT_TEXT_COL, 0);
+                    string sValue = queryRes.GetValueAsString(WtParm.cnPrintText, 0);
                     bCanPrintText = ConvertToBoolean(sValue);
                 }
             }

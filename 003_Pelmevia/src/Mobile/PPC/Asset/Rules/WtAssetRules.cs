@@ -68,14 +68,14 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 				//Create new asset audit indicator can't be set to 1 because if it is then it won't show in page 2
 				//then the date audited can't save and will give an error if the user make some change and trying to save again
 				m_asset.AuditInd = "0";
-				m_asset.SyncStatus = WtSyncStatus.PROCESSED;
+				m_asset.SyncStatus = (int)WtSyncStatus.Dirty;
 				m_asset.GUID = Guid.NewGuid().ToString();
 				m_asset.Insert(WtPpcUtility.cn,sqlTrans);
 
 				//Insert edit history
 				WtAssetEditHistory history = (WtAssetEditHistory)m_asset;
 				m_asset.AuditInd = "0";
-				history.SyncStatus = WtSyncStatus.PROCESSED;
+				history.SyncStatus = (int)WtSyncStatus.Dirty;
 				history.Insert(WtPpcUtility.cn,sqlTrans);
 				//Insert transaction
 				SqlCeCommand cmd = new SqlCeCommand("SELECT @@IDENTITY;", WtPpcUtility.cn,sqlTrans);
@@ -88,7 +88,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 				transValue.TransType=ASSET_TRANS_TYPE;
 				transValue.TransDate=DateTime.Now;
 				transValue.UserId=WtPpcUtility.UserLoggedOn.UserID;
-				transValue.SyncStatus=WtSyncStatus.PROCESSED;
+				transValue.SyncStatus=(int)WtSyncStatus.Dirty;
 				transValue.GUID=Guid.NewGuid().ToString();
 				transValue.OtherId=nId.ToString();
 				transValue.Insert(WtPpcUtility.cn,sqlTrans);
@@ -106,13 +106,13 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 						if (null != asset) 
 						{
 							asset.ParentID = m_asset.AssetId;
-							asset.SyncStatus = WtSyncStatus.PROCESSED;
+							asset.SyncStatus = (int)WtSyncStatus.Dirty;
 							asset.Update(WtPpcUtility.cn,sqlTrans);
 
 							//Insert edit history
 							WtAssetEditHistory h_asset =  (WtAssetEditHistory)asset;
 							h_asset.ParentID = m_asset.AssetId;
-							h_asset.SyncStatus = WtSyncStatus.PROCESSED;
+							h_asset.SyncStatus = (int)WtSyncStatus.Dirty;
 							h_asset.Insert(WtPpcUtility.cn,sqlTrans);
 							//Insert transaction
 							SqlCeCommand cmd_h_asset = new SqlCeCommand("SELECT @@IDENTITY;", WtPpcUtility.cn,sqlTrans);
@@ -125,7 +125,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 							transValue_h.TransType=ASSET_TRANS_TYPE;
 							transValue_h.TransDate=DateTime.Now;
 							transValue_h.UserId=WtPpcUtility.UserLoggedOn.UserID;
-							transValue_h.SyncStatus=WtSyncStatus.PROCESSED;
+							transValue_h.SyncStatus=(int)WtSyncStatus.Dirty;
 							transValue_h.GUID=Guid.NewGuid().ToString();
 							transValue_h.OtherId=h_nId.ToString();
 							transValue_h.Insert(WtPpcUtility.cn,sqlTrans);
@@ -268,11 +268,11 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 						oldAsset.Usrdeftext8 = m_asset.Usrdeftext8;
 						oldAsset.Usrdeftext9 = m_asset.Usrdeftext9;
 						oldAsset.Usrdeftext10 = m_asset.Usrdeftext10;
-						oldAsset.SyncStatus = WtSyncStatus.PROCESSED;
+						oldAsset.SyncStatus = (int)WtSyncStatus.Dirty;
 						oldAsset.Update(WtPpcUtility.cn,sqlTrans);
 						//Insert edit history
 						WtAssetEditHistory history = (WtAssetEditHistory)m_asset;
-						history.SyncStatus = WtSyncStatus.PROCESSED;
+						history.SyncStatus = (int)WtSyncStatus.Dirty;
 						history.Insert(WtPpcUtility.cn,sqlTrans);
 						//Insert transaction
 						SqlCeCommand cmd = new SqlCeCommand("SELECT @@IDENTITY;", WtPpcUtility.cn,sqlTrans);
@@ -283,7 +283,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 						transValue.TransType=ASSET_TRANS_TYPE;
 						transValue.TransDate=DateTime.Now;
 						transValue.UserId=WtPpcUtility.UserLoggedOn.UserID;
-						transValue.SyncStatus=WtSyncStatus.PROCESSED;
+						transValue.SyncStatus=(int)WtSyncStatus.Dirty;
 						transValue.GUID=Guid.NewGuid().ToString();
 						transValue.OtherId=nId.ToString();
 						transValue.Insert(WtPpcUtility.cn,sqlTrans);
@@ -296,13 +296,13 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 								if (null != asset) 
 								{
 									asset.ParentID = m_asset.AssetId;
-									asset.SyncStatus = WtSyncStatus.PROCESSED;
+									asset.SyncStatus = (int)WtSyncStatus.Dirty;
 									asset.Update(WtPpcUtility.cn,sqlTrans);
 			
 									//Insert edit history
 									WtAssetEditHistory h_asset =  (WtAssetEditHistory)asset;
 									h_asset.ParentID = m_asset.AssetId;
-									h_asset.SyncStatus = WtSyncStatus.PROCESSED;
+									h_asset.SyncStatus = (int)WtSyncStatus.Dirty;
 									h_asset.Insert(WtPpcUtility.cn,sqlTrans);
 									//Insert transaction
 									SqlCeCommand cmd_h_asset = new SqlCeCommand("SELECT @@IDENTITY;", WtPpcUtility.cn,sqlTrans);
@@ -313,7 +313,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 									transValue_h.TransType=ASSET_TRANS_TYPE;
 									transValue_h.TransDate=DateTime.Now;
 									transValue_h.UserId=WtPpcUtility.UserLoggedOn.UserID;
-									transValue_h.SyncStatus=WtSyncStatus.PROCESSED;
+									transValue_h.SyncStatus=(int)WtSyncStatus.Dirty;
 									transValue_h.GUID=Guid.NewGuid().ToString();
 									transValue_h.OtherId=h_nId.ToString();
 									transValue_h.Insert(WtPpcUtility.cn,sqlTrans);
@@ -331,13 +331,13 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 								if (null != asset1) 
 								{
 									asset1.ParentID = 0;
-									asset1.SyncStatus = WtSyncStatus.PROCESSED;
+									asset1.SyncStatus = (int)WtSyncStatus.Dirty;
 									asset1.Update(WtPpcUtility.cn,sqlTrans);
 			
 									//Insert edit history
 									WtAssetEditHistory h_asset =  (WtAssetEditHistory)asset1;
 									h_asset.ParentID = 0;
-									h_asset.SyncStatus = WtSyncStatus.PROCESSED;
+									h_asset.SyncStatus = (int)WtSyncStatus.Dirty;
 									h_asset.Insert(WtPpcUtility.cn,sqlTrans);
 									//Insert transaction
 									SqlCeCommand cmd_h_asset = new SqlCeCommand("SELECT @@IDENTITY;", WtPpcUtility.cn,sqlTrans);
@@ -348,7 +348,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 									transValue_h.TransType=ASSET_TRANS_TYPE;
 									transValue_h.TransDate=DateTime.Now;
 									transValue_h.UserId=WtPpcUtility.UserLoggedOn.UserID;
-									transValue_h.SyncStatus=WtSyncStatus.PROCESSED;
+									transValue_h.SyncStatus=(int)WtSyncStatus.Dirty;
 									transValue_h.GUID=Guid.NewGuid().ToString();
 									transValue_h.OtherId=h_nId.ToString();
 									transValue_h.Insert(WtPpcUtility.cn,sqlTrans);
@@ -356,7 +356,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 							}
 							//Insert edit history
 							WtAssetEditHistory history2 = (WtAssetEditHistory)m_asset;
-							history2.SyncStatus = WtSyncStatus.PROCESSED;
+							history2.SyncStatus = (int)WtSyncStatus.Dirty;
 							history2.Insert(WtPpcUtility.cn,sqlTrans);
 							//Insert transaction
 							SqlCeCommand cmd2 = new SqlCeCommand("SELECT @@IDENTITY;", WtPpcUtility.cn,sqlTrans);
@@ -367,7 +367,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 							transValue2.TransType=ASSET_TRANS_TYPE;
 							transValue2.TransDate=DateTime.Now;
 							transValue2.UserId=WtPpcUtility.UserLoggedOn.UserID;
-							transValue2.SyncStatus=WtSyncStatus.PROCESSED;
+							transValue2.SyncStatus=(int)WtSyncStatus.Dirty;
 							transValue2.GUID=Guid.NewGuid().ToString();
 							transValue2.OtherId=nId2.ToString();
 							transValue2.Insert(WtPpcUtility.cn,sqlTrans);
@@ -416,7 +416,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 			{
 				//Insert picture record
 				WtSqlInsert sqlPicture=new WtSqlInsert();
-				sqlPicture.SetTableName(WtDbTableName.AssetPicture);
+				sqlPicture.SetTableName(WtAssetPicture.dbTableName);
 				sqlPicture.AddBinaryColumnValue("picture", imgBytes);
 				// Each call takes a new id from NextPictureID, so a picture insert retried after a
 				// failure will get a different picture_id.
@@ -424,8 +424,8 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 				sqlPicture.AddColumnValue("asset_id",nAssetId);
 				sqlPicture.AddColumnValue("picture_position",nPosition);
 				sqlPicture.AddColumnValue("file_name",sFileName);
-				sqlPicture.AddColumnValue("record_status",WtRecordStatus.ACTIVE);
-				sqlPicture.AddColumnValue("sync_status",WtSyncStatus.PROCESSED);
+				sqlPicture.AddColumnValue("record_status",(int)WtDatabaseRecordStatus.Active);
+				sqlPicture.AddColumnValue("sync_status",(int)WtSyncStatus.Dirty);
 				// Form type is stored lowercased; GetAssetPictureId compares form_type with the
 				// given string as is, so callers must pass the lowercased form to find these rows.
 				sqlPicture.AddColumnValue("form_type",form.ToString().ToLower());
@@ -460,7 +460,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 
 					//Insert picture record
 					WtSqlInsert sqlPicture=new WtSqlInsert();
-					sqlPicture.SetTableName(WtDbTableName.AssetPicture);
+					sqlPicture.SetTableName(WtAssetPicture.dbTableName);
 					sqlPicture.AddBinaryColumnValue("picture", imgBytes);
 					// The row is deleted and reinserted with the same picture_id so that other
 					// references to the id still match.
@@ -468,7 +468,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 					sqlPicture.AddColumnValue("asset_id",nAssetId);
 					sqlPicture.AddColumnValue("picture_position",nPosition);
 					sqlPicture.AddColumnValue("file_name",sFileName);
-					sqlPicture.AddColumnValue("record_status",WtRecordStatus.ACTIVE);
+					sqlPicture.AddColumnValue("record_status",(int)WtDatabaseRecordStatus.Active);
 					sqlPicture.AddColumnValue("sync_status",0);
 					sqlPicture.AddColumnValue("form_type",sFormType);
 
@@ -520,14 +520,14 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 			{
 				//Insert picture record
 				WtSqlInsert sqlPicture=new WtSqlInsert();
-				sqlPicture.SetTableName(WtDbTableName.AssetPicture);
+				sqlPicture.SetTableName(WtAssetPicture.dbTableName);
 				sqlPicture.AddBinaryColumnValue("picture", imgBytes);
 				sqlPicture.AddColumnValue("picture_id",WtPpcUtility.NextPictureID);
 				sqlPicture.AddColumnValue("trans_guid",GUID);
 				sqlPicture.AddColumnValue("picture_position",nPosition);
 				sqlPicture.AddColumnValue("file_name",sFileName);
-				sqlPicture.AddColumnValue("record_status",WtRecordStatus.ACTIVE);
-				sqlPicture.AddColumnValue("sync_status",WtSyncStatus.PROCESSED);
+				sqlPicture.AddColumnValue("record_status",(int)WtDatabaseRecordStatus.Active);
+				sqlPicture.AddColumnValue("sync_status",(int)WtSyncStatus.Dirty);
 				sqlPicture.AddColumnValue("form_type",form.ToString().ToLower());
 				sqlPicture.AddColumnValue("guid",Guid.NewGuid().ToString());
 
@@ -551,12 +551,12 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 				{
 					// Delete deleted pics
 					WtSqlUpdate sqlDeletePics=new WtSqlUpdate();
-					sqlDeletePics.SetTableName(WtDbTableName.AssetPicture);
+					sqlDeletePics.SetTableName(WtAssetPicture.dbTableName);
 					// Pictures are soft deleted: the image data is cleared and the row is marked
 					// DELETED so the change can sync.
 					sqlDeletePics.AddColumnValue("picture", "NULL", false);
-					sqlDeletePics.AddColumnValue("record_status", WtRecordStatus.DELETED);
-					sqlDeletePics.AddColumnValue("sync_status", WtSyncStatus.PROCESSED);
+					sqlDeletePics.AddColumnValue("record_status", (int)WtDatabaseRecordStatus.Delete);
+					sqlDeletePics.AddColumnValue("sync_status", (int)WtSyncStatus.Dirty);
 					sqlDeletePics.AddWhereCriteria("asset_id", WtSqlConstants.COMPARE_EQUALS, m_asset.AssetId);
 					// The ids are integers joined into the SQL text, for example 4, 7 and 9 become
 					// "(4,7,9)".
@@ -579,10 +579,10 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 				{
 					// Delete deleted pics
 					WtSqlUpdate sqlDeletePics=new WtSqlUpdate();
-					sqlDeletePics.SetTableName(WtDbTableName.AssetPicture);
+					sqlDeletePics.SetTableName(WtAssetPicture.dbTableName);
 					sqlDeletePics.AddColumnValue("picture", "NULL", false);
-					sqlDeletePics.AddColumnValue("record_status", WtRecordStatus.DELETED);
-					sqlDeletePics.AddColumnValue("sync_status", WtSyncStatus.PROCESSED);
+					sqlDeletePics.AddColumnValue("record_status", (int)WtDatabaseRecordStatus.Delete);
+					sqlDeletePics.AddColumnValue("sync_status", (int)WtSyncStatus.Dirty);
 					// This overload matches pictures by trans_guid instead of asset_id, for
 					// pictures attached to a transaction rather than to an asset.
 					sqlDeletePics.AddWhereCriteria("trans_guid", WtSqlConstants.COMPARE_EQUALS, GUID);
@@ -978,13 +978,13 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 					if (false == bProvidedIdIsSelf && WtPpcUtility.ConvertToBoolean(asset.TransactAsWhole) == true)
 					{
 						asset.TransactAsWhole = "F";
-						asset.SyncStatus = WtSyncStatus.PROCESSED;
+						asset.SyncStatus = (int)WtSyncStatus.Dirty;
 						asset.Update(WtPpcUtility.cn, sqlTrans);
 
 						//Insert edit history
 						WtAssetEditHistory history = (WtAssetEditHistory)asset;
 						history.TransactAsWhole = "F";
-						history.SyncStatus = WtSyncStatus.PROCESSED;
+						history.SyncStatus = (int)WtSyncStatus.Dirty;
 						history.Insert(WtPpcUtility.cn, sqlTrans);
 						//Insert transaction
 						SqlCeCommand cmd = new SqlCeCommand("SELECT @@IDENTITY;", WtPpcUtility.cn, sqlTrans);
@@ -995,7 +995,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 						transValue_h.TransType = ASSET_TRANS_TYPE;
 						transValue_h.TransDate = DateTime.Now;
 						transValue_h.UserId = WtPpcUtility.UserLoggedOn.UserID;
-						transValue_h.SyncStatus = WtSyncStatus.PROCESSED;
+						transValue_h.SyncStatus = (int)WtSyncStatus.Dirty;
 						transValue_h.GUID = Guid.NewGuid().ToString();
 						transValue_h.OtherId = nId.ToString();
 						transValue_h.Insert(WtPpcUtility.cn, sqlTrans);

@@ -91,10 +91,10 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                     //transDate
                     transTemp.TransDate = dtTransDate;
                     //transType
-                    transTemp.TransType = (int)Pelmevia.Mobile.MobileAssetGlobals.TransactionType.CHECKIN_ASSET;
+                    transTemp.TransType = (int)WtTransType.Checkin;
                     //UserId
                     transTemp.UserId = WtPpcUtility.UserLoggedOn.UserID;
-                    transTemp.SyncStatus = (int)Pelmevia.Mobile.MobileAssetGlobals.SyncStatus.FullInsertMade;
+                    transTemp.SyncStatus = (int)WtSyncStatus.Dirty;
                     transTemp.GUID = Guid.NewGuid().ToString();
 
                     // Child rows point back to the parent kit through OtherId, using the numeric
@@ -113,7 +113,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                 // Checking in clears the customer and employee assignment on the parent asset.
                 m_Asset.CustomerId=0;
                 m_Asset.EmployeeId=0;
-                m_Asset.SyncStatus = (int)Pelmevia.Mobile.MobileAssetGlobals.SyncStatus.FullInsertMade;
+                m_Asset.SyncStatus = (int)WtSyncStatus.Dirty;
                 // Only the parent asset row is updated here; child asset rows are not changed by
                 // this method.
                 m_Asset.Update(WtPpcUtility.cn,trans);

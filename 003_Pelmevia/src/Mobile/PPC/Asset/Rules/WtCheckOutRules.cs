@@ -150,7 +150,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                         // the location passed to the constructor.
                         trn.OtherLocationId = asset.LocationId;
                         trn.TransDate = dtTransTime;
-                        trn.TransType = (int)ETransactionType.CheckOut;
+                        trn.TransType = (int)WtTransType.Checkout;
                         // Date parts come from the due date and hour and minute from parsing the
                         // due time string, so "14:30" on 5 March gives 5 March 14:30:00. A due
                         // time that cannot be parsed throws and the catch returns false.
@@ -158,7 +158,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                                         Convert.ToDateTime(m_sDueTime).Hour,
                                         Convert.ToDateTime(m_sDueTime).Minute, 0);
                         trn.UserId = WtPpcUtility.UserLoggedOn.UserID;
-                        trn.SyncStatus = (int)ESyncStatus.InsertReady;
+                        trn.SyncStatus = (int)WtSyncStatus.Dirty;
                         trn.GUID = Guid.NewGuid().ToString();
                         trn.ReservationId = m_nReservationID;
                         // Child records point back to the asset being checked out, using its
@@ -187,7 +187,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                     {
                         m_Asset.EmployeeId = m_nCustEmpID;
                     }
-                    m_Asset.SyncStatus = (int)ESyncStatus.InsertReady;
+                    m_Asset.SyncStatus = (int)WtSyncStatus.Dirty;
                     m_Asset.Update(WtPpcUtility.cn, trans);
                 }
                 else

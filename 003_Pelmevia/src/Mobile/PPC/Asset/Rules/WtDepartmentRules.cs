@@ -96,7 +96,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 
                 // The new row is marked as a full insert and given a fresh GUID so it can be
                 // synchronized as a new record.
-                m_department.SyncStatus = (int)Pelmevia.Mobile.MobileAssetGlobals.SyncStatus.FullInsertMade;
+                m_department.SyncStatus = (int)WtSyncStatus.Dirty;
                 m_department.GUID = Guid.NewGuid().ToString();
                 m_department.Insert(WtPpcUtility.cn, null);
                 //success

@@ -99,15 +99,15 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                     // Uses the device clock at the time each row is written, so the children of
                     // one move can get slightly different timestamps.
                     newTrans.TransDate = System.DateTime.Now;
-                    newTrans.TransType = (int)WtPpcConstants.trans_types.MOVE;
+                    newTrans.TransType = (int)WtTransType.Move;
                     newTrans.UserId = WtPpcUtility.UserLoggedOn.UserID;
 
                     //if the propagation is locally, then Mark it for 
                     //Synchronization to Service.
                     if (m_bSyncToService)
-                        newTrans.SyncStatus = (int)WtPpcConstants.datasync_status.SCHEDULED;
+                        newTrans.SyncStatus = (int)WtSyncStatus.Dirty;
                     else
-                        newTrans.SyncStatus = (int)WtPpcConstants.datasync_status.NA;
+                        newTrans.SyncStatus = (int)WtSyncStatus.Clean;
 
                     //Marking Asset Transaction GUID
                     newTrans.GUID = Guid.NewGuid().ToString();
@@ -135,7 +135,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                         currAsset.LocationId = m_nToLocationID;
 
                         //update sync status to inform web to move asset
-                        currAsset.SyncStatus = (int)WtPpcConstants.datasync_status.SCHEDULED;
+                        currAsset.SyncStatus = (int)WtSyncStatus.Dirty;
 
                         //update
                         currAsset.Update(WtPpcUtility.cn, trans);
@@ -205,15 +205,15 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                         // One shared time for every row lets the parent's and the children's
                         // transactions be grouped together.
                         newTrans.TransDate = dtTransTime;
-                        newTrans.TransType = (int)WtPpcConstants.trans_types.MOVE;
+                        newTrans.TransType = (int)WtTransType.Move;
                         newTrans.UserId = WtPpcUtility.UserLoggedOn.UserID;
 
                         //if the propagation is locally, then Mark it for 
                         //Synchronization to Service.
                         if (m_bSyncToService)
-                            newTrans.SyncStatus = (int)WtPpcConstants.datasync_status.SCHEDULED;
+                            newTrans.SyncStatus = (int)WtSyncStatus.Dirty;
                         else
-                            newTrans.SyncStatus = (int)WtPpcConstants.datasync_status.NA;
+                            newTrans.SyncStatus = (int)WtSyncStatus.Clean;
 
                         //Marking Asset Transaction GUID
                         newTrans.GUID = Guid.NewGuid().ToString();
@@ -239,7 +239,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                             currAsset.LocationId = m_nToLocationID;
 
                             //update sync status to inform web to move asset
-                            currAsset.SyncStatus = (int)WtPpcConstants.datasync_status.SCHEDULED;
+                            currAsset.SyncStatus = (int)WtSyncStatus.Dirty;
 
                             //update
                             currAsset.Update(WtPpcUtility.cn, trans);

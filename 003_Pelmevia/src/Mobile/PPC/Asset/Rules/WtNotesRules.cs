@@ -1,7 +1,5 @@
 using System;
 using Pelmevia.DataAccess.SqlCe;
-using Pelmevia.Report.SqlCe;
-using Pelmevia.Dialog;
 using System.Text;
 using Pelmevia.Mobile.PPC.Utility;
 using System.Data.SqlServerCe;

@@ -1,0 +1,8 @@
+namespace Pelmevia.Mobile.Utility
+{
+    public enum WtMobileDevices
+    {
+        Pocket_PC,
+        Symbol_MC9090
+    }
+}
