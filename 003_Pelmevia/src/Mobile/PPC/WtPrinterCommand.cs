@@ -216,9 +216,9 @@ namespace Pelmevia.Mobile.PPC
             // try to locate and parse the configuration file
             try
             {
-                // On this platform CodeBase is a plain file path, so the directory part gives the
+                // Location is a plain file path, so the directory part gives the
                 // app folder.
-                string sFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string sFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 if (!sFilePath.EndsWith("\\"))
                 {
                     sFilePath += "\\";

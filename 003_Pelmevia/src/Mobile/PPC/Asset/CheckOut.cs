@@ -453,7 +453,6 @@ namespace Pelmevia.Mobile.PPC.Asset
 			this.dtpDueDate.Name = "dtpDueDate";
 			this.dtpDueDate.Size = new System.Drawing.Size(104, 23);
 			this.dtpDueDate.TabIndex = 7;
-			this.dtpDueDate.Text = "1/1/2003";
 			this.dtpDueDate.Value = new System.DateTime(2003, 1, 1, 0, 0, 0, 0);
 			this.dtpDueDate.ValueChanged += new System.EventHandler(this.dtpDueDate_ValueChanged);
 			this.dtpDueDate.Click += new System.EventHandler(this.dtpDueDate_Click);
@@ -1075,7 +1074,12 @@ namespace Pelmevia.Mobile.PPC.Asset
         /// </summary>
         protected override void ClickOKButton()
         {
-            this.OKButton.Focus();
+            // Taking the focus runs the Validating of the edit box being left. The OK button is
+            // hidden in quick mode and a hidden button takes no focus, so the commit button does.
+            if (!this.OKButton.Focus())
+            {
+                this.SummaryButton.Focus();
+            }
 
             // On a Pocket PC the validation events may run out of order,
             // so make sure the site and location are checked again here.

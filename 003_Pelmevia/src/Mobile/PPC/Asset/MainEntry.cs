@@ -17,12 +17,12 @@ namespace Pelmevia.Mobile.PPC.Asset
     public class MainEntry
     {
         /// <summary>
-        /// CodeBase is used as a file path, and a trailing backslash is added so callers can append
+        /// The assembly location is used as a file path, and a trailing backslash is added so callers can append
         /// file names directly. For example, "\Program Files\App" becomes "\Program Files\App\".
         /// </summary>
         public static string GetAppPath()
         {
-            string sAppInstallPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string sAppInstallPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             if (!sAppInstallPath.EndsWith("\\"))
                 sAppInstallPath += "\\";
 

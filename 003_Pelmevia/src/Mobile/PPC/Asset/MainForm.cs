@@ -394,9 +394,9 @@ namespace Pelmevia.Mobile.PPC.Asset
 			imageList.ImageSize = new Size(30,27);
 
 			this.columnHeader.Text = "";
-			// Shrinks the column to 90% of its width using integer division. For example, 100
+			// The column takes 90% of the list's width using integer division. For example, 100
 			// gives 100 / 10 * 9 = 90.
-			this.columnHeader.Width = this.columnHeader.Width / 10 * 9;
+			this.columnHeader.Width = MainListView.ClientSize.Width / 10 * 9;
 
 			if (WtPpcUtility.cn.State != ConnectionState.Closed) { WtPpcUtility.cn.Close();}        
 		}

@@ -358,10 +358,10 @@ namespace Pelmevia.Mobile.PPC.Utility
             get
             {
                 m_sAppPath = "";
-                // CodeBase is the assembly location as given by the runtime, for example "\Program
+                // Location is the assembly location as given by the runtime, for example "\Program
                 // Files\App\App.exe". GetDirectoryName strips the file name, leaving "\Program
                 // Files\App".
-                m_sAppPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+                m_sAppPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 // A trailing separator is guaranteed for callers that append file names by
                 // concatenation. Path.Combine gives the same result either way.
                 if (!m_sAppPath.EndsWith("\\"))
