@@ -6,6 +6,7 @@ INSERT INTO items (item_id, item_number, item_description, class, category, manu
     VALUES (1, 'TABLET', 'Tablet', 'IT', 'Computers', NULL, 'T-10', 1440, 0, NULL, 0, '7d3f6a52-0c1e-4c55-9a7e-3b1f0f2c1b01');
 INSERT INTO assets (asset_id, asset_tag, serial_number, item_id, item_number, location_id, audit_ind, sync_status, transact_as_whole, asset_description, model, checkout_duration, lead_time, guid)
     VALUES (1, 'T0001', 'SN-T-001', 1, 'TABLET', 1, '0', 0, 'F', 'Training tablet', 'T-10', 1440, 0, '7d3f6a52-0c1e-4c55-9a7e-3b1f0f2c1c01');
+UPDATE assets SET last_audit_date = '2024-01-01 00:00:00';
 INSERT INTO condition (condition_id, description) VALUES (1, 'Good');
 INSERT INTO dispose_reason (dispose_reason_id, reason_text) VALUES (1, 'Broken beyond repair');
 INSERT INTO parms (audit_on, sync_date, default_site_id, to_site_id, allow_negative, print_labels, print_text, linking_on, edit_asset_type_fields,
