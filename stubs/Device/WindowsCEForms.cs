@@ -31,11 +31,16 @@ namespace Microsoft.WindowsCE.Forms
     }
 
     /// <summary>
-    /// The soft keyboard. A desktop has a real keyboard, so this only keeps the state asked for.
+    /// The soft keyboard. A desktop has none (it has a real keyboard), so, as on a device without
+    /// an input panel, its state can be neither read nor set.
     /// </summary>
     public class InputPanel
     {
-        public bool Enabled { get; set; }
+        public bool Enabled
+        {
+            get { throw new NotSupportedException("This machine has no soft input panel."); }
+            set { throw new NotSupportedException("This machine has no soft input panel."); }
+        }
     }
 
     /// <summary>

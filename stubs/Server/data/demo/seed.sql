@@ -63,6 +63,7 @@ INSERT INTO assets (asset_id, asset_tag, serial_number, item_id, item_number, lo
     transact_as_whole, department_id, asset_description, model, manufacturer_id, supplier_id, checkout_duration, lead_time, condition_id, guid)
     VALUES (6, 'A1006', 'SN-D-006', 2, 'DRILL', 3, 0, 0, '0', 0, NULL, 'F', 2, 'Cordless drill 18V', 'AC-D18', 1, 2, 4320, 60, 1, 'a0000000-0000-4000-8000-000000000906');
 UPDATE assets SET last_audit_date = '2024-01-01 00:00:00';
+UPDATE assets SET department = (SELECT department_code FROM departments WHERE departments.department_id = assets.department_id);
 
 -- A1005 checked out (na_reason_id 1, open end); A1002 reserved for Riverside School (na_reason_id 2).
 INSERT INTO asset_availability (rec_id, asset_id, start_date, end_date, customer_id, employee_id, na_reason_id, reservation_id, reservation_number)

@@ -136,8 +136,9 @@ namespace Pelmevia.Mobile.PPC.Asset
        private void btnSelectTransaction_Click(object sender, EventArgs e)
        {
            // The menu opens at the right edge of the button, two pixels in, level with its top.
+           // The point is in the form's coordinates, so the menu is shown relative to the form.
            Point pt = new Point(btnSelectTransaction.Right - 2, btnSelectTransaction.Top);
-           btnSelectTransaction.ContextMenu.Show(btnSelectTransaction, pt);
+           btnSelectTransaction.ContextMenu.Show(this, pt);
        }
 
        void menuItem_Click(object sender, EventArgs e)
