@@ -669,7 +669,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                         // Line breaks in the notes are replaced with "_._" before the insert. Any
                         // code that reads or syncs these notes must turn the marker back into line
                         // breaks.
-                        int notesID = WtNotesRules.Insert(trans, "asset_transactions", txtNotes.Text.Trim().Replace(Environment.NewLine, "_._"));
+                        int notesID = WtNotesRules.Insert(trans, "asset_transactions", txtNotes.Text.Trim().Replace("\r\n", "\n").Replace("\n", "_._"));
                         // An ID of 0 is treated as a failed note insert. Throwing here sends
                         // control to the catch below, which rolls back the transaction.
                         if (notesID == 0)

@@ -166,8 +166,9 @@ namespace Pelmevia.Mobile.PPC.Asset
 
         private void SaveSelectedMaintenanceList()
         {
-            // Appends without clearing first, so a name already in the list and still checked gets
-            // added again after the New button and then OK.
+            // Rebuilt from the check boxes each time, so pressing New and then OK does not add a
+            // name twice.
+            SelectedMaintenance.Clear();
             foreach (ListViewItem item in listMaintenanceTypes.Items)
             {
                 // this runs the logic checked vs. unchecked and

@@ -16,7 +16,7 @@ namespace Pelmevia.Mobile.PPC.Asset
 
     /// <summary>
     /// Screen for entering a new maintenance type. On a successful save, NewlyAdded holds the new
-    /// short name; it stays empty if the user cancels or the save returns a negative result.
+    /// short name; it stays empty if the user cancels or the save fails.
     /// </summary>
     public class MaintNew : ScannableBaseForm
     {
@@ -178,9 +178,9 @@ namespace Pelmevia.Mobile.PPC.Asset
                     txtShort.Focus();
                     return;
                 }
-                // A negative result leaves NewlyAdded empty, but the form still closes. The caller
+                // A failed save (0) leaves NewlyAdded empty, but the form still closes. The caller
                 // should treat an empty NewlyAdded as nothing added.
-                if (WtMaintenanceTypeRules.Update(txtShort.Text, txtNotes.Text) >= 0)
+                if (WtMaintenanceTypeRules.Update(txtShort.Text, txtNotes.Text) != 0)
                 {
                     NewlyAdded = txtShort.Text;
                 }

@@ -256,7 +256,6 @@ namespace Pelmevia.Mobile.PPC.Asset
             this.dtpScheduleDate.Name = "dtpScheduleDate";
             this.dtpScheduleDate.Size = new System.Drawing.Size(112, 24);
             this.dtpScheduleDate.TabIndex = 22;
-            this.dtpScheduleDate.Text = "09/10/28";
             this.dtpScheduleDate.Value = new System.DateTime(2009, 10, 28, 0, 0, 0, 0);
             // 
             // lblScheduleDate

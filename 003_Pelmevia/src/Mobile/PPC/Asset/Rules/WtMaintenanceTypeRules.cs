@@ -77,8 +77,8 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
         /// Update a Maintenance Type and its note
         /// </summary>
         /// <returns>
-        /// >0==Maintenance Type Id of the created/updated maintenance type.
-        ///  -1==Update has failed.
+        /// Maintenance Type Id of the created/updated maintenance type (negative for one made on
+        /// the device). 0==Update has failed.
         /// </returns>
         public static int Update(string sShortName, string sBigDescription)
         {
@@ -89,12 +89,12 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
         /// Update a Maintenance Type and its note
         /// </summary>
         /// <returns>
-        /// >0==Maintenance Type Id of the created/updated maintenance type.
-        ///  -1==Update has failed.
+        /// Maintenance Type Id of the created/updated maintenance type (negative for one made on
+        /// the device). 0==Update has failed.
         /// </returns>
         public static int Update(int nMaintenanceID, string sShortName, string sBigDescription)
         {
-            int nRetVal = -1;
+            int nRetVal = 0;
             SqlCeTransaction trans = WtPpcUtility.cn.BeginTransaction();
 
             try
@@ -107,7 +107,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                 if (mt.Retrieve(WtPpcUtility.cn, null))
                 {
                     trans.Rollback();
-                    return -1;
+                    return nRetVal;
                 }
 
                 // Insert a new note row
@@ -116,7 +116,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                 if (nNoteId == 0)
                 {
                     trans.Rollback();
-                    return -1;
+                    return nRetVal;
                 }
 
                 // set the remaining values
