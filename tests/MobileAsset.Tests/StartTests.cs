@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Pelmevia.DataAccess.SqlCe;
 using Pelmevia.Generated;
@@ -16,6 +17,7 @@ namespace MobileAsset.Tests
     /// </summary>
     public class StartTests
     {
+
         [Fact]
         public void AppPathIsTheFolderOfTheProgram()
         {
@@ -24,7 +26,7 @@ namespace MobileAsset.Tests
         }
 
         [Fact]
-        public void LocalLogonGivesTheMainScreenTheJobsOfTheUsersPrivileges()
+        public void LocalLogonGivesTheMainScreenTheJobsOfTheUsersPrivilegesAndTheNextIDs()
         {
             TestDatabase.Create();
             WtUser clerk = new WtUser();
@@ -51,8 +53,18 @@ namespace MobileAsset.Tests
             Assert.True(user.Retrieve(WtPpcUtility.cn, null));
             Assert.True(WtPpcUtility.GetUserSecurityPrivileges(user.UserId, user.UserLogon));
 
+            // A customer made on the device before the restart is still waiting to upload.
+            WtCustomer customer = new WtCustomer();
+            customer.CustomerId = -3;
+            customer.CustomerNumber = "C-3";
+            customer.Insert(WtPpcUtility.cn);
+
             using (MainForm main = new MainForm())
             {
+                // What the main screen's Load does to seed the counters of new records.
+                WtPpcUtility.cn.Open();
+                typeof(MainForm).GetMethod("RetrieveNextIDs", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+                Assert.Equal(-4, WtPpcUtility.NextCustomerID);
                 ListView jobs = main.Controls.OfType<ListView>().Single();
                 string[] asJobs = jobs.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
                 Assert.Contains("Move", asJobs);

@@ -367,7 +367,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                     string strLocation = string.Empty;
                     // Site and location start out empty, so a location id that GetLocation does
                     // not fill leaves blank cells instead of nulls.
-                    WtPpcUtility.GetLocation(asset.LocationId, ref strSite, ref strLocation);
+                    WtPpcUtility.GetLocation(asset.LocationId, ref strLocation, ref strSite);
 
 					item.SubItems.Add(strSite);
                     item.SubItems.Add(strLocation);

@@ -25,9 +25,22 @@ namespace Pelmevia.Mobile.PPC.Asset
                 // An empty asset tag makes OK do nothing at all, with no message shown.
                 if (AssetEdit.Text.Equals(string.Empty)) return;
 
-                // Set before the Validating handlers are called directly, so that they can tell
-                // this validation came from the OK button and not from focus leaving a field.
+                // Set while OK runs, so that the Validating and LostFocus handlers it sets off can
+                // tell this validation came from the OK button and not from focus leaving a field;
+                // cleared however OK ends, so a refused OK does not keep those checks switched off.
                 m_bButtonClicked = true;
+                try
+                {
+                    CommitForm();
+                }
+                finally
+                {
+                    m_bButtonClicked = false;
+                }
+            }
+
+            private void CommitForm()
+            {
                 // The Validating handlers are called by hand with null arguments so that the
                 // m_DataValid flags are fresh before any of them are read.
                 SiteEdit_Validating(null, null);
@@ -426,8 +439,9 @@ namespace Pelmevia.Mobile.PPC.Asset
                 }                
                 // The duplicate serial flag is read only after the rules object is built, so
                 // building it is expected to set m_bDuplicateSN. When it is set, the save is
-                // dropped silently and only the cursor is restored.
-                WtAssetRules rul = new WtAssetRules(m_asset, true);               
+                // dropped silently and only the cursor is restored. An edited asset's rules start
+                // from its stored children, so UpdateAsset can tell which ones were unlinked.
+                WtAssetRules rul = new WtAssetRules(m_asset, m_nAction != (int)Action.Edit);
 
                 if (m_bDuplicateSN)
                 {
@@ -447,7 +461,6 @@ namespace Pelmevia.Mobile.PPC.Asset
                     UpdateAsset(rul);
                 }
                 m_bDirty = false;
-                m_bButtonClicked = false;
 
                 Cursor.Current = Cursors.Default;
                 Cursor.Hide();

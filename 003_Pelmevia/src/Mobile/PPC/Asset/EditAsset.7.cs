@@ -38,9 +38,9 @@ namespace Pelmevia.Mobile.PPC.Asset
                     select.AddFromTable("assets");
                     select.AddSelectColumn("asset_id");
                     // The asset's own row is excluded, so keeping its current tag does not count
-                    // as a duplicate.
+                    // as a duplicate. The tag is checked as OK saves it: trimmed, cut to 30.
                     select.AddWhereCriteria("asset_id", "<>", m_asset.AssetId);
-                    select.AddWhereCriteria("asset_tag", "=", AssetEdit.Text);
+                    select.AddWhereCriteria("asset_tag", "=", AssetEdit.Text.Trim().Length > 30 ? AssetEdit.Text.Trim().Substring(0, 30) : AssetEdit.Text.Trim());
                     WtSqlResults res = select.ExecuteSql(WtPpcUtility.cn, null);
                     if (res.GetRowCount() == 0)
                     {

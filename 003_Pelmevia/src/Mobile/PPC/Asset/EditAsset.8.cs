@@ -595,6 +595,12 @@ namespace Pelmevia.Mobile.PPC.Asset
 
         private void SNEdit_LostFocus(object sender, System.EventArgs e)
         {
+            // Checked before the serial is copied into m_asset below, so a changed serial marks
+            // the form dirty.
+            if (!m_bLoading && !m_asset.SerialNumber.Equals(SNEdit.Text))
+            {
+                m_bDirty = true;
+            }
             if (!WtPpcUtility.AllowDuplicateSerialNumber &&
                 !string.IsNullOrEmpty(SNEdit.Text.Trim()) &&
                 !m_bButtonClicked)
@@ -622,10 +628,6 @@ namespace Pelmevia.Mobile.PPC.Asset
                 {
                     m_bDuplicateSN = false;
                 }
-            }
-            if (!m_bLoading && !m_asset.SerialNumber.Equals(SNEdit.Text))
-            {
-                m_bDirty = true;
             }
         }
     }

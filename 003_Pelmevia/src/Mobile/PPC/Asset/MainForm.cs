@@ -1247,6 +1247,8 @@ namespace Pelmevia.Mobile.PPC.Asset
                     linkLastDnldTime.Font = font;
                     linkLastDnldTime.ForeColor = SystemColors.ControlDark;
                 }
+                // The desktop LinkLabel draws its link in LinkColor, not in ForeColor as the device's does.
+                linkLastDnldTime.LinkColor = linkLastDnldTime.ForeColor;
                 linkLastDnldTime.Text = WtLanguageStrings.MOBILEASSET_PPC_LAST_DOWNLOAD + dtLastDnld.ToShortDateString() + " " + dtLastDnld.ToShortTimeString();
             }
 
@@ -1756,6 +1758,33 @@ namespace Pelmevia.Mobile.PPC.Asset
             catch (Exception)
             {
                 WtPpcUtility.NextDCFValueID = 0;
+            }
+
+            // Customers, employees, departments and suppliers made on the device count down the
+            // same way, so a restart does not hand out an ID that is still waiting to upload.
+            WtPpcUtility.NextCustomerID = GetLowestNegativeID("customers", "customer_id");
+            WtPpcUtility.NextEmployeeID = GetLowestNegativeID("employees", "employee_id");
+            WtPpcUtility.NextDepartmentID = GetLowestNegativeID("departments", "department_id");
+            WtPpcUtility.NextSupplierID = GetLowestNegativeID("suppliers", "supplier_id");
+        }
+
+        /// <summary>
+        /// The lowest ID of the table when it is negative, else 0 (also for an empty table or a
+        /// failed query).
+        /// </summary>
+        private int GetLowestNegativeID(string sTable, string sIdColumn)
+        {
+            try
+            {
+                Pelmevia.DataAccess.SqlCe.WtSqlSelect sqlSelect = new Pelmevia.DataAccess.SqlCe.WtSqlSelect();
+                sqlSelect.AddFromTable(sTable);
+                sqlSelect.AddSelectColumn("Min(" + sIdColumn + ") AS ID");
+                Pelmevia.DataAccess.SqlCe.WtSqlResults results = sqlSelect.ExecuteSql(WtPpcUtility.cn, null);
+                return Math.Min(Int32.Parse(results.GetValueAsString("ID", 0)), 0);
+            }
+            catch (Exception)
+            {
+                return 0;
             }
         }
 
