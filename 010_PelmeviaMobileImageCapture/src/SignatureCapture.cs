@@ -396,7 +396,9 @@ namespace Pelmevia.Mobile.ImageCapture
                     nStartPointX = m_nPadding;
                     nStartPointY = pictureBoxSignature.Width - m_nPadding;
                 }
-                pictureBoxSignature.CreateGraphics().DrawLine(penBaseLine, nStartPointX, nEndPointX, nStartPointY, nEndPointY);
+                // Drawn on the paint graphics: a double-buffered picture box covers whatever is
+                // drawn beside it while it paints.
+                e.Graphics.DrawLine(penBaseLine, nStartPointX, nEndPointX, nStartPointY, nEndPointY);
                 m_bIsBaseLineDrawn = true;
             }
         }
@@ -431,7 +433,9 @@ namespace Pelmevia.Mobile.ImageCapture
                     for (int y = nStartPointY; y <= nEndPointY; y++)
                         for (int x = nBaselineStartPointX - (int)(penBaseLine.Width / 2); x < nBaselineStartPointX + penBaseLine.Width / 2; x++)
                         {
-                            if (bitmapCapturedSignature.GetPixel(x, y).Equals(penBaseLine.Color))
+                            // Compared by ARGB value: a pixel read back never equals a named
+                            // Color such as Color.Black.
+                            if (bitmapCapturedSignature.GetPixel(x, y).ToArgb() == penBaseLine.Color.ToArgb())
                             {
                                 bitmapCapturedSignature.SetPixel(x, y, Color.White);
                             }
@@ -451,7 +455,7 @@ namespace Pelmevia.Mobile.ImageCapture
                         {
                             // For portrait layouts the baseline is horizontal, so x indexes rows
                             // and y indexes columns here.
-                            if (bitmapCapturedSignature.GetPixel(y, x).Equals(penBaseLine.Color))
+                            if (bitmapCapturedSignature.GetPixel(y, x).ToArgb() == penBaseLine.Color.ToArgb())
                             {
                                 bitmapCapturedSignature.SetPixel(y, x, Color.White);
                             }

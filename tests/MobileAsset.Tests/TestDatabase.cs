@@ -35,6 +35,8 @@ namespace MobileAsset.Tests
             WtPpcUtility.cn = WtDbConnectionMgr.GetSqlCeConnection();
             using (SqlCeCommand cmd = new SqlCeCommand(File.ReadAllText(SchemaScript()), WtPpcUtility.cn))
                 cmd.ExecuteNonQuery();
+            // No default site is left over from an earlier test's database.
+            WtPpcUtility.LoadDefaultSite();
             return sPath;
         }
 

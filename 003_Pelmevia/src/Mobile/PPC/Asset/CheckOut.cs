@@ -492,6 +492,9 @@ namespace Pelmevia.Mobile.PPC.Asset
 			// 
 			// cboDueDateOption
 			// 
+			// A pick list, the device's default style: the code reads SelectedItem, which an
+			// editable box can leave empty.
+			this.cboDueDateOption.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cboDueDateOption.Location = new System.Drawing.Point(104, 128);
 			this.cboDueDateOption.Name = "cboDuteDateOption";
 			this.cboDueDateOption.Size = new System.Drawing.Size(104, 23);

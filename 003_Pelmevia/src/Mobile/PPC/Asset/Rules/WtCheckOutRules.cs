@@ -119,6 +119,8 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                     // the move comes first and the check-out records the asset at its new
                     // location.
                     bMoveResult = move.CommitMove(trans, dtTransTime.AddSeconds(-1));
+                    // The asset row is written back below, so it must carry the new location too.
+                    m_Asset.LocationId = m_nLocationID;
                 }
 
                 // With no move requested the check-out always proceeds; with a move it proceeds
