@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Pelmevia.Mobile.PPC.Asset;
 using Pelmevia.Mobile.PPC.Utility;
 using Xunit;
+using static MobileAsset.Tests.JobForms;
 
 namespace MobileAsset.Tests
 {
@@ -166,73 +167,6 @@ namespace MobileAsset.Tests
             m_forms.Add(form);
             form.Show();
             return form;
-        }
-
-        /// <summary>
-        /// Runs the action once a modal form of type T is up (e.g. a dialog the code under test opens).
-        /// </summary>
-        private static void WhenShown<T>(Action<T> action) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal);
-                if (form != null)
-                {
-                    timer.Dispose();
-                    action(form);
-                }
-            };
-            timer.Start();
-        }
-
-        /// <summary>
-        /// Runs the action, closing every message box it shows with the given result.
-        /// </summary>
-        private static void Answer(DialogResult answer, Action action)
-        {
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (sender, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                        form.DialogResult = answer;
-                };
-                timer.Start();
-                action();
-            }
-        }
-
-        private static T Field<T>(object form, string sName)
-        {
-            return (T)form.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        private static object Call(object form, string sName, params object[] args)
-        {
-            return form.GetType().GetMethod(sName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-        }
-
-        private static void Sql(params string[] asSql)
-        {
-            foreach (string sSql in asSql)
-                using (SqlCeCommand cmd = new SqlCeCommand(sSql, WtPpcUtility.cn))
-                    cmd.ExecuteNonQuery();
-        }
-
-        /// <summary>
-        /// The rows of the query, each as its values joined by single spaces (null as empty).
-        /// </summary>
-        private static List<string> Rows(string sSql)
-        {
-            List<string> rows = new List<string>();
-            using (SqlCeCommand cmd = new SqlCeCommand(sSql, WtPpcUtility.cn))
-            using (SqlCeDataReader reader = cmd.ExecuteReader())
-            {
-                while (reader.Read())
-                    rows.Add(String.Join(" ", Enumerable.Range(0, reader.FieldCount).Select(i => reader.IsDBNull(i) ? "" : Convert.ToString(reader[i]))));
-            }
-            return rows;
         }
     }
 }
