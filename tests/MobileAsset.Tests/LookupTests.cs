@@ -28,7 +28,7 @@ namespace MobileAsset.Tests
         {
             TestDatabase.Create();
             WtPpcUtility.UserLoggedOn = new WtCurrentUser { UserID = 1, CanAccessAllSite = true, CanEditAsset = true, CanNewCustomer = true };
-            Sql("INSERT INTO sites (site_id, site_name) VALUES (1, 'North')",
+            JobForms.Sql("INSERT INTO sites (site_id, site_name) VALUES (1, 'North')",
                 "INSERT INTO sites (site_id, site_name) VALUES (2, 'South')",
                 "INSERT INTO locations (location_id, location_code, site_id) VALUES (1, 'STORE', 1)",
                 "INSERT INTO locations (location_id, location_code, site_id) VALUES (2, 'DEPOT', 2)",
@@ -87,7 +87,7 @@ namespace MobileAsset.Tests
         [Fact]
         public void SitePickerListsOnlyTheSitesOfTheUsersUserSiteRows()
         {
-            Sql("INSERT INTO sites (site_id, site_name) VALUES (3, 'East')",
+            JobForms.Sql("INSERT INTO sites (site_id, site_name) VALUES (3, 'East')",
                 "INSERT INTO user_site (user_id, site_id) VALUES (7, 3)",
                 "INSERT INTO user_site (user_id, site_id) VALUES (7, 1)",
                 "INSERT INTO user_site (user_id, site_id) VALUES (9, 0)");
@@ -137,7 +137,7 @@ namespace MobileAsset.Tests
         [Fact]
         public void NewItemResolvesMakerAndVendorAndGetsEveryGlobalFieldInLabelOrder()
         {
-            Sql("INSERT INTO custom_field_setting (table_name, field_name, label, data_type, DCF_id) VALUES ('DCF', 'size', 'Area', 2, 2)",
+            JobForms.Sql("INSERT INTO custom_field_setting (table_name, field_name, label, data_type, DCF_id) VALUES ('DCF', 'size', 'Area', 2, 2)",
                 "INSERT INTO custom_field_setting (table_name, field_name, label, data_type, DCF_id) VALUES ('DCF', 'owner', 'Owner', 1, 3)",
                 "INSERT INTO DCF (DCF_id, DCF_type_id, DCF_identifier_id) VALUES (2, 1, 1)",
                 "INSERT INTO DCF (DCF_id, DCF_type_id, DCF_identifier_id) VALUES (3, 1, 2)");
@@ -153,7 +153,7 @@ namespace MobileAsset.Tests
             Assert.True(item.ItemId < 0);
             Assert.Equal(new[] { 1, 1, 1, 60 }, new[] { item.ManufacturerId, item.SupplierId, item.SyncStatus, item.CheckOutDuration });
             // Global fields (identifier 1) only, numbered by label: Area before Colour.
-            Assert.Equal(new[] { "2 1", "1 2" }, Query("SELECT DCF_id, position FROM DCF_item WHERE item_id = " + nItemId + " ORDER BY position"));
+            Assert.Equal(new[] { "2 1", "1 2" }, JobForms.Rows("SELECT DCF_id, position FROM DCF_item WHERE item_id = " + nItemId + " ORDER BY position"));
         }
 
         private T Open<T>(T form) where T : Form
@@ -171,23 +171,6 @@ namespace MobileAsset.Tests
         private static List<string> Rows(ListView list)
         {
             return list.Items.Cast<ListViewItem>().Select(li => String.Join(" ", li.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToList();
-        }
-
-        private static void Sql(params string[] asSql)
-        {
-            foreach (string sSql in asSql)
-                using (SqlCeCommand cmd = new SqlCeCommand(sSql, WtPpcUtility.cn))
-                    cmd.ExecuteNonQuery();
-        }
-
-        private static List<string> Query(string sSql)
-        {
-            List<string> rows = new List<string>();
-            using (SqlCeCommand cmd = new SqlCeCommand(sSql, WtPpcUtility.cn))
-            using (SqlCeDataReader reader = cmd.ExecuteReader())
-                while (reader.Read())
-                    rows.Add(String.Join(" ", Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToString(reader[i]))));
-            return rows;
         }
     }
 }
