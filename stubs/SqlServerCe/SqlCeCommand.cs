@@ -95,13 +95,15 @@ namespace System.Data.SqlServerCe
 
         /// <summary>
         /// Rewrites the SQL outside string literals: @@IDENTITY, TOP n, ISNULL, N'..' literals,
-        /// information_schema.columns/indexes and datalength.
+        /// information_schema.columns/indexes and datalength. A literal 'MM/dd/yyyy HH:mm:ss' becomes
+        /// the stored 'yyyy-MM-dd HH:mm:ss', so it compares with a date column as a date, as in SQL
+        /// Server Compact.
         /// </summary>
         internal static string Translate(string sSql)
         {
             StringBuilder sb = new StringBuilder();
             string sLimit = null;
-            // Odd parts are the quoted literals, which stay as they are.
+            // Odd parts are the quoted literals, which stay as they are but for the date-time form.
             string[] parts = Regex.Split(sSql, "('(?:[^']|'')*')");
             for (int i = 0; i < parts.Length; i++)
             {
@@ -122,6 +124,8 @@ namespace System.Data.SqlServerCe
                         s = m.Groups[1].Value + s.Substring(m.Length);
                     }
                 }
+                else
+                    s = Regex.Replace(s, @"^'(\d\d)/(\d\d)/(\d{4}) (\d\d:\d\d:\d\d)'$", "'$3-$1-$2 $4'");
                 sb.Append(s);
             }
             if (sLimit != null)

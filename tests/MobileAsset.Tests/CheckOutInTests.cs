@@ -59,6 +59,23 @@ namespace MobileAsset.Tests
         }
 
         [Fact]
+        public void CheckOutOverAnOverlappingLoanAsksAndNoStopsIt()
+        {
+            JobForms.Sql("INSERT INTO asset_availability (rec_id, asset_id, start_date, end_date, customer_id, employee_id, na_reason_id) VALUES (4, 1, '2024-02-01 09:00:00', '2099-12-31 00:00:00', 1, 0, 1)",
+                "INSERT INTO asset_availability (rec_id, asset_id, start_date, end_date, customer_id, employee_id, na_reason_id) VALUES (5, 2, '2032-01-10 08:00:00', '2032-01-12 17:00:00', 1, 0, 2)");
+            CheckOut form = new CheckOut();
+            bool bOverlapGoesAhead = true, bLaterReservationGoesAhead = false;
+            JobForms.Answer(DialogResult.No, () =>
+            {
+                bOverlapGoesAhead = (bool)JobForms.Call(form, "CheckConflict", 1, 2, Due);
+                bLaterReservationGoesAhead = (bool)JobForms.Call(form, "CheckConflict", 2, 2, Due);
+            });
+
+            Assert.False(bOverlapGoesAhead);
+            Assert.True(bLaterReservationGoesAhead);
+        }
+
+        [Fact]
         public void SummaryCommitsTheTickedItemsThenStoresTheSignatureAndPrintsTheReceipt()
         {
             JobForms.Sql("INSERT INTO asset_availability (rec_id, asset_id, customer_id, na_reason_id, reservation_id, reservation_number) VALUES (4, 1, 1, 2, 7, 'R-7')",
@@ -119,6 +136,60 @@ namespace MobileAsset.Tests
             Assert.Equal(new[] { "1 300 1 1 -1", "2 300 2 1 -1", "2 250 2 1 " }, JobForms.Rows("SELECT asset_id, trans_type, location_id, other_location_id, signature_id FROM trans ORDER BY asset_id, trans_type DESC"));
             Assert.Equal(new[] { "0 1", "0 2" }, JobForms.Rows("SELECT customer_id, location_id FROM assets"));
             Assert.Empty(JobForms.Rows("SELECT rec_id FROM asset_availability"));
+        }
+
+        [Fact]
+        public void CheckInWarnsOfAnAssetThatIsNotCheckedOut()
+        {
+            JobForms.Sql("UPDATE assets SET customer_id = 1 WHERE asset_id = 1");
+            CheckIn form = new CheckIn { Quick = false };
+            form.Show();
+
+            int[] anWarnings = new[] { "A1", "A2" }.Select(sTag => JobForms.Answer(DialogResult.OK, () =>
+            {
+                JobForms.Field<TextBox>(form, "AssetEdit").Text = sTag;
+                JobForms.Call(form, "AssetEdit_Validating", null, null);
+            })).ToArray();
+
+            Assert.Equal(new[] { 0, 1 }, anWarnings);
+        }
+
+        [Fact]
+        public void QuickCheckInByScanAndEnterCommits()
+        {
+            JobForms.Sql("UPDATE assets SET customer_id = 1, location_id = 2 WHERE asset_id = 1");
+            CheckIn form = new CheckIn { Quick = true };
+            form.Show();
+            TextBox assetEdit = JobForms.Field<TextBox>(form, "AssetEdit");
+            assetEdit.Focus();
+            assetEdit.Text = "A1";
+            form.ProcessKeyPress(assetEdit, new KeyPressEventArgs('\r'));
+
+            Assert.Equal(new[] { "300 2" }, JobForms.Rows("SELECT trans_type, location_id FROM trans"));
+            Assert.Equal(new[] { "0" }, JobForms.Rows("SELECT customer_id FROM assets WHERE asset_id = 1"));
+        }
+
+        [Fact]
+        public void CheckInSiteWithoutAccessIsNotValid()
+        {
+            WtPpcUtility.UserLoggedOn = new WtCurrentUser { UserID = 5, CanAccessAllSite = false };
+            JobForms.Sql("INSERT INTO user_site (user_id, site_id) VALUES (5, 1)", "INSERT INTO sites (site_id, site_name) VALUES (2, 'South')");
+            CheckIn form = new CheckIn { Quick = false };
+            form.Show();
+            TextBox siteEdit = JobForms.Field<TextBox>(form, "SiteEdit");
+            siteEdit.Focus();
+            siteEdit.Text = "South";
+            // The other fields' events that run while the error shows must not find the site valid.
+            bool bValidWhileTheErrorShows = true;
+            JobForms.WhenShown<Form>(box =>
+            {
+                object dataValid = JobForms.Field<object>(form, "m_DataValid");
+                bValidWhileTheErrorShows = (bool)dataValid.GetType().GetField("SiteValid").GetValue(dataValid);
+                box.DialogResult = DialogResult.OK;
+            });
+            JobForms.Call(form, "ValidateSite");
+
+            Assert.False(bValidWhileTheErrorShows);
         }
 
         /// <summary>

@@ -115,20 +115,26 @@ namespace MobileAsset.Tests
     internal static class JobForms
     {
         /// <summary>
-        /// Runs the action, closing every message box it shows with the given result.
+        /// Runs the action, closing every message box it shows with the given result, and returns
+        /// how many it showed.
         /// </summary>
-        public static void Answer(DialogResult answer, Action action)
+        public static int Answer(DialogResult answer, Action action)
         {
+            HashSet<Form> boxes = new HashSet<Form>();
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (sender, e) =>
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        boxes.Add(form);
                         form.DialogResult = answer;
+                    }
                 };
                 timer.Start();
                 action();
             }
+            return boxes.Count;
         }
 
         /// <summary>

@@ -604,6 +604,13 @@ namespace Pelmevia.Mobile.PPC.Asset
         }
         protected override void ClickOKButton()
         {
+            // Taking the focus runs the Validating of the edit box being left, which fills the site
+            // and location from the asset. The OK button is hidden in quick mode and a hidden button
+            // takes no focus, so the commit button does.
+            if (!OKButton.Focus())
+            {
+                CommitButton.Focus();
+            }
             // All three flags are cleared and re-checked in order. Each step runs only when the
             // previous one passed, so the site is never validated for an unknown asset.
             m_DataValid.AssetValid = m_DataValid.LocationValid = m_DataValid.SiteValid = false;
@@ -965,8 +972,8 @@ namespace Pelmevia.Mobile.PPC.Asset
         }
 
         /// <summary>
-        /// Returns bShowSiteError, which is never set, so this always returns false and the
-        /// "already checked in" warning in AssetEdit_Validating is never shown. With bNewSelection,
+        /// Returns bShowSiteError, set when the asset has neither a customer nor an employee, so
+        /// AssetEdit_Validating warns that it is already checked in. With bNewSelection,
         /// site and location are refilled from the asset's current location.
         /// </summary>
         private bool ValidateAssetTag(bool bNewSelection)
@@ -1060,6 +1067,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                                 if (bTransactDB)
                                 {
                                     m_DataValid.AssetValid = true;
+                                    bShowSiteError = objAsset.CustomerId == 0 && objAsset.EmployeeId == 0;
                                     DescriptionTextLabel.Text = objAsset.AssetDescription;
                                     if (bNewSelection)
                                     {
@@ -1152,12 +1160,12 @@ namespace Pelmevia.Mobile.PPC.Asset
                 {
                     bool bShowError = true;
                     int nSiteID = WtPpcUtility.GetSiteId(SiteEdit.Text.Trim());
-                    // An ID of 0 or less means the site is unknown. A known site without access is
-                    // still marked valid but shows the error.
+                    // An ID of 0 or less means the site is unknown. A known site is valid only when
+                    // the user has access to it.
                     if (nSiteID > 0)
                     {
                         bShowError = !WtSiteRules.HaveAccessTo(nSiteID);
-                        m_DataValid.SiteValid = true;
+                        m_DataValid.SiteValid = !bShowError;
                     }
                     if (bShowError)
                     {
