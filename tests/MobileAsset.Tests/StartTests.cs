@@ -26,6 +26,16 @@ namespace MobileAsset.Tests
         }
 
         [Fact]
+        public void MaintenanceEntryTakesItsCaptionFromTheLabels()
+        {
+            TestDatabase.Create();
+            JobForms.Sql("INSERT INTO labels (form_id, field, label) VALUES (10200, 'maintenance', 'Service Log')");
+            WtPpcUtility.UserLoggedOn = new WtCurrentUser { CanMaintenance = true };
+            using (MainForm main = new MainForm())
+                Assert.Contains("Service Log", main.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(item => item.Text));
+        }
+
+        [Fact]
         public void LocalLogonGivesTheMainScreenTheJobsOfTheUsersPrivilegesAndTheNextIDs()
         {
             TestDatabase.Create();

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Pelmevia.IPSyncMobile;
 using Pelmevia.Mobile.PPC;
+using Pelmevia.Mobile.PPC.Asset;
 using Pelmevia.Mobile.PPC.Utility;
 using Xunit;
 using SoapHost = server::Pelmevia.ServerStandIn.SoapHost;
@@ -26,6 +27,7 @@ namespace MobileAsset.Tests
         private readonly string m_sDataFolder = Path.Combine(Path.GetTempPath(), "SyncTests_" + Guid.NewGuid().ToString("N"));
         private readonly SoapHost m_host;
         private readonly Timer m_closer = new Timer { Interval = 100 };
+        private readonly string m_sConfigFile = Path.Combine(WtConfigData.AppPath, WtConfigData.SERVICE_CONFIG_FILE);
 
         public SyncTests()
         {
@@ -70,6 +72,7 @@ namespace MobileAsset.Tests
             MASync.ShutDown();
             m_host.Dispose();
             Directory.Delete(m_sDataFolder, true);
+            File.Delete(m_sConfigFile);
         }
 
         [Fact]
@@ -110,6 +113,34 @@ namespace MobileAsset.Tests
                 Assert.True(dr.Read());
                 Assert.Equal(new object[] { 2, 0, "Demo Company", "North Site" }, new object[] { dr.GetInt32(0), dr.GetInt32(1), dr[2], dr[3] });
             }
+        }
+
+        [Fact]
+        public void RepickFilterWhoseUploadIsRefusedLeadsToTheLogonNotTheFilterPicker()
+        {
+            // the program's settings file, which keeps the flag that rows wait to upload
+            File.WriteAllText(m_sConfigFile, "<config><IsSdfDirty>True</IsSdfDirty></config>");
+            WtPpcUtility.UserLoggedOn = new WtCurrentUser();
+            using (MainForm main = new MainForm())
+            {
+                JobForms.Answer(DialogResult.OK, () => JobForms.Call(main, "mnuSwitchFilter_Click", null, EventArgs.Empty));
+                Assert.Equal(MainForm.MainFormResult.CheckDeviceLicense, main.Result);
+            }
+        }
+
+        [Fact]
+        public void NewerVersionOnTheServerIsOfferedAndItsCabDownloaded()
+        {
+            Directory.CreateDirectory(Path.Combine(m_sDataFolder, "cab"));
+            File.WriteAllText(Path.Combine(m_sDataFolder, "cab", "7.2.0.cab"), "CAB 7.2.0");
+            WtPpcUtility.UserLoggedOn = new WtCurrentUser();
+            using (MainForm main = new MainForm())
+            {
+                JobForms.Answer(DialogResult.OK, () => Assert.False((bool)JobForms.Call(main, "CheckVersionAndTime")));
+                Assert.Equal(MainForm.MainFormResult.UpgradeApp, main.Result);
+                Assert.Equal("CAB 7.2.0", File.ReadAllText(WtPpcUtility.PPC_CAB_FILE_PATH));
+            }
+            File.Delete(WtPpcUtility.PPC_CAB_FILE_PATH);
         }
 
         private static void Execute(string sSql)

@@ -126,7 +126,6 @@ namespace Pelmevia.Mobile.PPC.Asset
 				
 			ResourceManager rm = new ResourceManager(typeof(MainForm));
 			columnHeader = new ColumnHeader();
-			Hashtable htLanguage = new Hashtable();
 			WtLabel label = new WtLabel();
 			label.AddKeyField("form_id");
 			// Labels are keyed by form 10200 plus the field name set before each Retrieve.
@@ -376,12 +375,19 @@ namespace Pelmevia.Mobile.PPC.Asset
 			{
 				lvwItemMaint = new ListViewItem();
 				lvwItemMaint.ImageIndex = 7;
-				// htLanguage is never filled, so this row always uses the built-in string.
-				if (htLanguage.ContainsKey("maintenance"))
+				try
 				{
-					lvwItemMaint.Text = (string) htLanguage["maintenance"];
+					label.Field = "maintenance";
+					if (label.Retrieve(WtPpcUtility.cn, null))
+					{
+						lvwItemMaint.Text = label.Label;
+					}
+					else
+					{
+						lvwItemMaint.Text = WtLanguageStrings.MOBILEASSET_PPC_MAIN_MAINTENANCE;
+					}
 				}
-				else
+				catch
 				{
 					lvwItemMaint.Text = WtLanguageStrings.MOBILEASSET_PPC_MAIN_MAINTENANCE;
 				}
@@ -1105,13 +1111,8 @@ namespace Pelmevia.Mobile.PPC.Asset
 				{
 					if (WtPpcUtility.cn.State != ConnectionState.Open) { WtPpcUtility.cn.Open(); }
                     upResult = MASync.Upload();
-					// A failed upload does not stop the database switch.
-					if (upResult == MASync.UploadResult.Success)
-					{
-						// bContinue is already true here. A failed upload still lets the filter
-						// switch go ahead, and CheckDeviceLicense is then never called.
-						bContinue = true;
-					}
+					// Only a successful upload lets the filter switch go ahead; else CheckDeviceLicense runs.
+					bContinue = (upResult == MASync.UploadResult.Success);
 
                     if (WtPpcUtility.cn.State != ConnectionState.Closed) { WtPpcUtility.cn.Close(); }
 				}
@@ -1272,22 +1273,22 @@ namespace Pelmevia.Mobile.PPC.Asset
                     string strLatestVersion = MASync.AssetService.GetLatestMobileVersion(MASync.ConnectionToken);
                     if (!string.IsNullOrEmpty(strLatestVersion))
                     {
-                        double dLatestVersion = 0;
-                        double dCurVersion = 0;
+                        Version dLatestVersion = null;
+                        Version dCurVersion = null;
                         try
                         {
-                            // Versions are compared as doubles. Any parse failure leaves the value
-                            // at 0, and the test below then skips the upgrade.
-                            dLatestVersion = Double.Parse(strLatestVersion);
+                            // Versions are compared as versions (e.g. 7.1.3). Any parse failure leaves
+                            // the value null, and the test below then skips the upgrade.
+                            dLatestVersion = new Version(strLatestVersion);
                             PelmeviaLogger.Log(WtLogLevel.normal, "Latest Version: " + dLatestVersion);
-                            dCurVersion = Double.Parse(WtLanguageStrings.APPLICATION_VERSIONNUMBER);
+                            dCurVersion = new Version(WtLanguageStrings.APPLICATION_VERSIONNUMBER);
                             PelmeviaLogger.Log(WtLogLevel.normal, "Current Version: " + dCurVersion);
                         }
                         catch
                         {
                         }
 
-                        if (dLatestVersion > 0 && dCurVersion > 0 && dLatestVersion > dCurVersion)
+                        if (dLatestVersion != null && dCurVersion != null && dLatestVersion > dCurVersion)
                         {
                             Cursor.Current = Cursors.Default;
 							MessageBox.Show(String.Format(WtLanguageStrings.MOBILEASSET_PPC_DOWNLOAD_CAB, dCurVersion, dLatestVersion), this.Text);
