@@ -140,6 +140,23 @@ namespace MobileAsset.Tests
         }
 
         [Fact]
+        public void AssetOfATypeMadeOnTheDeviceShowsItsOwnFieldAndIsSavedOnceADuplicateSerialIsCleared()
+        {
+            Sql("INSERT INTO items (item_id, item_number, item_description) VALUES (-1, 'DESK', 'Desk')",
+                "INSERT INTO custom_field_setting (table_name, field_name, visible, control, label, data_type, DCF_id, user_editable) VALUES ('DCF', 'drawers', '1', 'TextBox', 'Drawers', 1, 2, 'true')",
+                "INSERT INTO DCF (DCF_id, DCF_type_id, DCF_identifier_id) VALUES (2, 1, 1)",
+                "INSERT INTO DCF_item (DCF_id, item_id, position) VALUES (2, -1, 1)",
+                "INSERT INTO assets (asset_id, asset_tag, serial_number, item_id, item_number, location_id, parent_id, transact_as_whole, guid) VALUES (3, 'D1', 'SN-5', -1, 'DESK', 1, 0, 'F', 'g3')");
+            EditAsset form = NewAsset("T1", "SN-5", "DESK");
+            List<string> fields = Field<TabPage>(form, "tpDynamicField").Controls.OfType<Label>().Select(label => label.Text).ToList();
+
+            LeaveSerial(form, "");
+            Ok(form);
+            Assert.Equal(new[] { "Drawers" }, fields);
+            Assert.Equal(new[] { "T1 -1 " }, Rows("SELECT asset_tag, item_id, serial_number FROM assets WHERE asset_id < 0"));
+        }
+
+        [Fact]
         public void RequiredCustomFieldMustBeFilledBeforeTheAssetIsSaved()
         {
             Sql("INSERT INTO custom_field_setting (table_name, field_name, visible, control, label, data_type) VALUES ('assets', 'usrdeftext2', '1', 'Label', 'Cost code', 1)",
@@ -155,14 +172,14 @@ namespace MobileAsset.Tests
         }
 
         /// <summary>
-        /// The new-asset screen filled in as a user does: tag, asset type LAPTOP (which brings its
-        /// description, model and dynamic fields), North / STORE and the serial.
+        /// The new-asset screen filled in as a user does: tag, asset type (LAPTOP unless given; it
+        /// brings its description, model and dynamic fields), North / STORE and the serial.
         /// </summary>
-        private EditAsset NewAsset(string sTag, string sSerial)
+        private EditAsset NewAsset(string sTag, string sSerial, string sItem = "LAPTOP")
         {
             EditAsset form = Open(new EditAsset());
             Field<TextBox>(form, "AssetEdit").Text = sTag;
-            Field<TextBox>(form, "ItemEdit").Text = "LAPTOP";
+            Field<TextBox>(form, "ItemEdit").Text = sItem;
             Field<TextBox>(form, "SiteEdit").Text = "North";
             Field<TextBox>(form, "LocationEdit").Text = "STORE";
             LeaveSerial(form, sSerial);

@@ -437,8 +437,8 @@ namespace Pelmevia.Mobile.PPC.Asset
                     WtMobileUtility.HandleException(err.Message, WtLanguageStrings.MOBILEASSET_PPC_ERROR_TITLE);
                     return;
                 }                
-                // The duplicate serial flag is read only after the rules object is built, so
-                // building it is expected to set m_bDuplicateSN. When it is set, the save is
+                // m_bDuplicateSN is set as the serial box loses focus with another asset's serial
+                // (the user is told then) and cleared with a new or empty one. When set, the save is
                 // dropped silently and only the cursor is restored. An edited asset's rules start
                 // from its stored children, so UpdateAsset can tell which ones were unlinked.
                 WtAssetRules rul = new WtAssetRules(m_asset, m_nAction != (int)Action.Edit);

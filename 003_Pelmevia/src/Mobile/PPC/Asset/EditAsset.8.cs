@@ -629,6 +629,11 @@ namespace Pelmevia.Mobile.PPC.Asset
                     m_bDuplicateSN = false;
                 }
             }
+            else if (string.IsNullOrEmpty(SNEdit.Text.Trim()))
+            {
+                // An empty serial is not a duplicate.
+                m_bDuplicateSN = false;
+            }
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 			{
 				WtSqlSelect sql = new WtSqlSelect();
 				//if the item id is 0 then get all the asset type DCF's
-				if (nItemId > 0)
+				if (nItemId != 0)
 				{
 					sql.AddFromTable("custom_field_setting");
 					sql.AddFromTable("DCF_item");
