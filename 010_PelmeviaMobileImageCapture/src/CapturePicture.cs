@@ -190,7 +190,7 @@ namespace Pelmevia.Mobile.ImageCapture
                     // The picture is added only when the dialog actually wrote a file.
                     if (System.IO.File.Exists(camDialog.FileName))
                     {
-                        m_nCurrentPicIndex++;
+                        m_nCurrentPicIndex = m_listPictures.Count;
                         PictureProperties picProps = new PictureProperties();
                         picProps.FileName = camDialog.FileName;
                         picProps.IsNewPicture = true;
@@ -228,7 +228,7 @@ namespace Pelmevia.Mobile.ImageCapture
                         sFileType == ".bmp" ||
                         sFileType == ".png")
                     {
-                        m_nCurrentPicIndex++;
+                        m_nCurrentPicIndex = m_listPictures.Count;
                         PictureProperties picProps = new PictureProperties();
                         picProps.FileName = fileDialog.FileName;
                         picProps.IsNewPicture = true;

@@ -2,10 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Pelmevia.Mobile.ImageCapture;
 using Pelmevia.Mobile.PPC;
 using Pelmevia.Mobile.PPC.Asset;
 using Pelmevia.Mobile.PPC.Asset.Rules;
@@ -157,6 +160,30 @@ namespace MobileAsset.Tests
         }
 
         [Fact]
+        public void NewPictureIsShownAlsoWhenAnEarlierPictureWasShown()
+        {
+            WtPpcUtility.MaxPictures = 3;
+            string sRed = BitConverter.ToString(Png(Color.Red)).Replace("-", "");
+            Sql("INSERT INTO asset_picture (picture_id, asset_id, file_name, picture, picture_position, record_status) VALUES (1, 1, 'a.png', X'" + sRed + "', 1, 1)",
+                "INSERT INTO asset_picture (picture_id, asset_id, file_name, picture, picture_position, record_status) VALUES (2, 1, 'b.png', X'" + sRed + "', 2, 1)");
+            string sNewPicture = Path.Combine(Path.GetDirectoryName(WtPpcUtility.PPC_SDF_PATH_FILENAME), "new.png");
+            File.WriteAllBytes(sNewPicture, Png(Color.Blue));
+            CapturePicture pictures = Field<CapturePicture>(OpenEdit("A1"), "ctrlCapPict");
+
+            // Mono's file dialog: the new picture's path typed in its file name box, then Open.
+            WhenShown<Form>(dialog =>
+            {
+                FileDialog fileDialog = Field<FileDialog>(dialog, "owner");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileDialog)).Text = sNewPicture;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            Call(pictures, "btnAddPicture_Click", null, EventArgs.Empty);
+
+            Bitmap shown = (Bitmap)Field<PictureBox>(pictures, "pictureBox").Image;
+            Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(shown.Width / 2, shown.Height / 2).ToArgb());
+        }
+
+        [Fact]
         public void RequiredCustomFieldMustBeFilledBeforeTheAssetIsSaved()
         {
             Sql("INSERT INTO custom_field_setting (table_name, field_name, visible, control, label, data_type) VALUES ('assets', 'usrdeftext2', '1', 'Label', 'Cost code', 1)",
@@ -203,6 +230,21 @@ namespace MobileAsset.Tests
         {
             Field<TextBox>(form, "SNEdit").Text = sSerial;
             Answer(DialogResult.OK, () => Call(form, "SNEdit_LostFocus", null, EventArgs.Empty));
+        }
+
+        /// <summary>
+        /// A small picture of one colour, as PNG bytes.
+        /// </summary>
+        private static byte[] Png(Color colour)
+        {
+            using (Bitmap bitmap = new Bitmap(8, 8))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                    graphics.Clear(colour);
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
         }
 
         private static List<string> Lines(ListView list)
