@@ -126,6 +126,20 @@ namespace MobileAsset.Tests
             Assert.Equal(dtTomorrow.AddHours(9).AddMinutes(30), form.AuditStartDate);
         }
 
+        [Fact]
+        public void CutOffReopenedAndTakenKeepsItsTimeSoAssetsAuditedSinceStayOff()
+        {
+            // The audit's cut-off starts at midnight today; T4 was audited then, so it is not listed.
+            Sql("UPDATE assets SET last_audit_date = '" + DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE asset_id = 4");
+            Audit audit = OpenAudit("STORE");
+            Assert.Equal(new[] { "T1", "T2" }, Listed(audit));
+
+            WhenShown<AuditStartTime>(dialog => Call(dialog, "OKButton_Click", null, EventArgs.Empty));
+            Call(audit, "button1_Click", null, EventArgs.Empty);
+
+            Assert.Equal(new[] { "T1", "T2" }, Listed(audit));
+        }
+
         private Audit OpenAudit(string sLocation)
         {
             Audit audit = Open(new Audit());

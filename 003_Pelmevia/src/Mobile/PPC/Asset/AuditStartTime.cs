@@ -84,10 +84,9 @@ namespace Pelmevia.Mobile.PPC.Asset
 		private void AuditStartTime_Load(object sender, System.EventArgs e)
 		{
 			LoadLanguageString();
-			// The date picker shows the preset date, but the time picker always starts at the
-			// current time. Any preset time of day is therefore discarded.
+			// The date and time pickers both show the preset audit start.
 			dtpAuditStartDate.Value = m_dtAuditStartDate;
-			dtpAuditStartTime.Value = DateTime.Now;
+			dtpAuditStartTime.Value = m_dtAuditStartDate;
 		}
 
 		private void LoadLanguageString()
