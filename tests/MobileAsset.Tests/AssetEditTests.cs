@@ -2,10 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Pelmevia.Mobile.ImageCapture;
 using Pelmevia.Mobile.PPC;
 using Pelmevia.Mobile.PPC.Asset;
 using Pelmevia.Mobile.PPC.Asset.Rules;
@@ -140,6 +143,47 @@ namespace MobileAsset.Tests
         }
 
         [Fact]
+        public void AssetOfATypeMadeOnTheDeviceShowsItsOwnFieldAndIsSavedOnceADuplicateSerialIsCleared()
+        {
+            Sql("INSERT INTO items (item_id, item_number, item_description) VALUES (-1, 'DESK', 'Desk')",
+                "INSERT INTO custom_field_setting (table_name, field_name, visible, control, label, data_type, DCF_id, user_editable) VALUES ('DCF', 'drawers', '1', 'TextBox', 'Drawers', 1, 2, 'true')",
+                "INSERT INTO DCF (DCF_id, DCF_type_id, DCF_identifier_id) VALUES (2, 1, 1)",
+                "INSERT INTO DCF_item (DCF_id, item_id, position) VALUES (2, -1, 1)",
+                "INSERT INTO assets (asset_id, asset_tag, serial_number, item_id, item_number, location_id, parent_id, transact_as_whole, guid) VALUES (3, 'D1', 'SN-5', -1, 'DESK', 1, 0, 'F', 'g3')");
+            EditAsset form = NewAsset("T1", "SN-5", "DESK");
+            List<string> fields = Field<TabPage>(form, "tpDynamicField").Controls.OfType<Label>().Select(label => label.Text).ToList();
+
+            LeaveSerial(form, "");
+            Ok(form);
+            Assert.Equal(new[] { "Drawers" }, fields);
+            Assert.Equal(new[] { "T1 -1 " }, Rows("SELECT asset_tag, item_id, serial_number FROM assets WHERE asset_id < 0"));
+        }
+
+        [Fact]
+        public void NewPictureIsShownAlsoWhenAnEarlierPictureWasShown()
+        {
+            WtPpcUtility.MaxPictures = 3;
+            string sRed = BitConverter.ToString(Png(Color.Red)).Replace("-", "");
+            Sql("INSERT INTO asset_picture (picture_id, asset_id, file_name, picture, picture_position, record_status) VALUES (1, 1, 'a.png', X'" + sRed + "', 1, 1)",
+                "INSERT INTO asset_picture (picture_id, asset_id, file_name, picture, picture_position, record_status) VALUES (2, 1, 'b.png', X'" + sRed + "', 2, 1)");
+            string sNewPicture = Path.Combine(Path.GetDirectoryName(WtPpcUtility.PPC_SDF_PATH_FILENAME), "new.png");
+            File.WriteAllBytes(sNewPicture, Png(Color.Blue));
+            CapturePicture pictures = Field<CapturePicture>(OpenEdit("A1"), "ctrlCapPict");
+
+            // Mono's file dialog: the new picture's path typed in its file name box, then Open.
+            WhenShown<Form>(dialog =>
+            {
+                FileDialog fileDialog = Field<FileDialog>(dialog, "owner");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileDialog)).Text = sNewPicture;
+                ((Button)dialog.AcceptButton).PerformClick();
+            });
+            Call(pictures, "btnAddPicture_Click", null, EventArgs.Empty);
+
+            Bitmap shown = (Bitmap)Field<PictureBox>(pictures, "pictureBox").Image;
+            Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(shown.Width / 2, shown.Height / 2).ToArgb());
+        }
+
+        [Fact]
         public void RequiredCustomFieldMustBeFilledBeforeTheAssetIsSaved()
         {
             Sql("INSERT INTO custom_field_setting (table_name, field_name, visible, control, label, data_type) VALUES ('assets', 'usrdeftext2', '1', 'Label', 'Cost code', 1)",
@@ -155,14 +199,14 @@ namespace MobileAsset.Tests
         }
 
         /// <summary>
-        /// The new-asset screen filled in as a user does: tag, asset type LAPTOP (which brings its
-        /// description, model and dynamic fields), North / STORE and the serial.
+        /// The new-asset screen filled in as a user does: tag, asset type (LAPTOP unless given; it
+        /// brings its description, model and dynamic fields), North / STORE and the serial.
         /// </summary>
-        private EditAsset NewAsset(string sTag, string sSerial)
+        private EditAsset NewAsset(string sTag, string sSerial, string sItem = "LAPTOP")
         {
             EditAsset form = Open(new EditAsset());
             Field<TextBox>(form, "AssetEdit").Text = sTag;
-            Field<TextBox>(form, "ItemEdit").Text = "LAPTOP";
+            Field<TextBox>(form, "ItemEdit").Text = sItem;
             Field<TextBox>(form, "SiteEdit").Text = "North";
             Field<TextBox>(form, "LocationEdit").Text = "STORE";
             LeaveSerial(form, sSerial);
@@ -186,6 +230,21 @@ namespace MobileAsset.Tests
         {
             Field<TextBox>(form, "SNEdit").Text = sSerial;
             Answer(DialogResult.OK, () => Call(form, "SNEdit_LostFocus", null, EventArgs.Empty));
+        }
+
+        /// <summary>
+        /// A small picture of one colour, as PNG bytes.
+        /// </summary>
+        private static byte[] Png(Color colour)
+        {
+            using (Bitmap bitmap = new Bitmap(8, 8))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                    graphics.Clear(colour);
+                bitmap.Save(stream, ImageFormat.Png);
+                return stream.ToArray();
+            }
         }
 
         private static List<string> Lines(ListView list)
