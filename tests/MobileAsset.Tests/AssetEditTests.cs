@@ -170,7 +170,10 @@ namespace MobileAsset.Tests
             File.WriteAllBytes(sNewPicture, Png(Color.Blue));
             CapturePicture pictures = Field<CapturePicture>(OpenEdit("A1"), "ctrlCapPict");
 
-            // Mono's file dialog: the new picture's path typed in its file name box, then Open.
+            // Mono's file dialog, opened in the picture's folder (not in the folder it remembers from
+            // an earlier run, which may be gone): the new picture's path typed in its file name box,
+            // then Open.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetDirectoryName(sNewPicture) });
             WhenShown<Form>(dialog =>
             {
                 FileDialog fileDialog = Field<FileDialog>(dialog, "owner");
