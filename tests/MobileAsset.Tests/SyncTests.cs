@@ -129,6 +129,18 @@ namespace MobileAsset.Tests
         }
 
         [Fact]
+        public void SwitchDatabaseWhoseUploadIsRefusedLeadsToTheLogonNotTheCompanyPicker()
+        {
+            File.WriteAllText(m_sConfigFile, "<config><IsSdfDirty>True</IsSdfDirty></config>");
+            WtPpcUtility.UserLoggedOn = new WtCurrentUser();
+            using (MainForm main = new MainForm())
+            {
+                JobForms.Answer(DialogResult.OK, () => JobForms.Call(main, "mnuSwitchDb_Click", null, EventArgs.Empty));
+                Assert.Equal(MainForm.MainFormResult.CheckDeviceLicense, main.Result);
+            }
+        }
+
+        [Fact]
         public void NewerVersionOnTheServerIsOfferedAndItsCabDownloaded()
         {
             Directory.CreateDirectory(Path.Combine(m_sDataFolder, "cab"));

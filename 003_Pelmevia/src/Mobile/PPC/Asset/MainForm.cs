@@ -1146,10 +1146,8 @@ namespace Pelmevia.Mobile.PPC.Asset
 				{
 					if (WtPpcUtility.cn.State != ConnectionState.Open) { WtPpcUtility.cn.Open(); }
                     upResult = MASync.Upload();
-					if (upResult == MASync.UploadResult.Success)
-					{
-						bContinue = true;
-					}
+					// Only a successful upload lets the database switch go ahead; else CheckDeviceLicense runs.
+					bContinue = (upResult == MASync.UploadResult.Success);
 
                     if (WtPpcUtility.cn.State != ConnectionState.Closed) { WtPpcUtility.cn.Close(); }
 				}
