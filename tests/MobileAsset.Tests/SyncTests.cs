@@ -115,27 +115,17 @@ namespace MobileAsset.Tests
             }
         }
 
-        [Fact]
-        public void RepickFilterWhoseUploadIsRefusedLeadsToTheLogonNotTheFilterPicker()
+        [Theory]
+        [InlineData("mnuSwitchFilter_Click")] // Repick Filter
+        [InlineData("mnuSwitchDb_Click")] // Switch Database
+        public void RepickFilterOrSwitchDatabaseWhoseUploadIsRefusedLeadsToTheLogonNotThePicker(string sMenuClick)
         {
             // the program's settings file, which keeps the flag that rows wait to upload
             File.WriteAllText(m_sConfigFile, "<config><IsSdfDirty>True</IsSdfDirty></config>");
             WtPpcUtility.UserLoggedOn = new WtCurrentUser();
             using (MainForm main = new MainForm())
             {
-                JobForms.Answer(DialogResult.OK, () => JobForms.Call(main, "mnuSwitchFilter_Click", null, EventArgs.Empty));
-                Assert.Equal(MainForm.MainFormResult.CheckDeviceLicense, main.Result);
-            }
-        }
-
-        [Fact]
-        public void SwitchDatabaseWhoseUploadIsRefusedLeadsToTheLogonNotTheCompanyPicker()
-        {
-            File.WriteAllText(m_sConfigFile, "<config><IsSdfDirty>True</IsSdfDirty></config>");
-            WtPpcUtility.UserLoggedOn = new WtCurrentUser();
-            using (MainForm main = new MainForm())
-            {
-                JobForms.Answer(DialogResult.OK, () => JobForms.Call(main, "mnuSwitchDb_Click", null, EventArgs.Empty));
+                JobForms.Answer(DialogResult.OK, () => JobForms.Call(main, sMenuClick, null, EventArgs.Empty));
                 Assert.Equal(MainForm.MainFormResult.CheckDeviceLicense, main.Result);
             }
         }
