@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Globalization;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
@@ -176,9 +177,9 @@ namespace FilterControl
 
                         entry.Field = i.Value;
                         entry.Operator = "=";
-                        // The value is a ready-made SQL expression built from the short date
-                        // string of the parsed date, not a plain value.
-                        entry.Value = "Convert(datetime, '" + d.ToShortDateString() + "', 101)";
+                        // The value is a ready-made SQL expression built from the parsed date in
+                        // month/day/year form, which style 101 reads, not a plain value.
+                        entry.Value = "Convert(datetime, '" + d.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "', 101)";
 
                         listWhereCriteria.Add(entry);
                     }
@@ -694,7 +695,7 @@ namespace FilterControl
                         if (where.Value.Equals("T") || where.Value.Equals("F"))
                         {
                             PopulateValueCombo_Bool(item);
-                            item.ValueText = where.Value;
+                            item.ValueText = where.Value.Equals("T") ? "True" : "False";
                             isParsed = true;
                         }
                         else
