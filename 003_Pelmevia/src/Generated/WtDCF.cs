@@ -20,12 +20,12 @@ namespace Pelmevia.Generated
 		public const string cnDCFIdentifierId = "DCF_identifier_id";
 		
 		/// <summary>
-		/// The constructor maps to the DCF_item table, not the table named in dbTableName, so SQL
-		/// built from dbTableName targets a different table from Retrieve.
+		/// The constructor maps to the table named in dbTableName, so SQL
+		/// built from dbTableName targets the same table as Retrieve.
 		/// </summary>
 		public WtDCF()
 			{
-			this.SetTableName("DCF_item");
+			this.SetTableName(dbTableName);
 			// Identity is off, so DCFId must be supplied by the caller before an insert.
 			this.SetIdentity(false);
 			this.AddField( cnDCFId, (int)WtDbColumnTypes.Integer, false);
