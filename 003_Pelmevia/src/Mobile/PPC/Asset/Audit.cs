@@ -493,8 +493,10 @@ namespace Pelmevia.Mobile.PPC.Asset
 			m_g_location = location;
 			m_dtAuditStartTime = start_date;
 
-			// Runs both validations with the grant values so the list and count reflect the grant;
-			// the site and location boxes are filled in Audit_Load.
+			// Fills the site and location boxes and runs both validations with the grant values
+			// so the list and count reflect the grant.
+			SiteEdit.Text = site;
+			LocationEdit.Text = location;
 			SiteEdit_LostFocus(null, null);
 			LocationEdit_LostFocus(null, null);
 			btnAuditTime.Visible = false;
