@@ -116,6 +116,33 @@ namespace MobileAsset.Tests
         }
 
         [Fact]
+        public void SessionKeptOnCloseAndCommittedFromItsSummaryValidatesTheNextParty()
+        {
+            WtPpcUtility.RequireSignature = "no";
+            using (CheckOut form = new CheckOut())
+            {
+                form.Show();
+                TextBox customer = JobForms.Field<TextBox>(form, "CustomerEdit");
+                customer.Text = "C-1";
+                JobForms.Call(form, "CustomerEdit_Validating", null, new System.ComponentModel.CancelEventArgs());
+                JobForms.Field<TextBox>(form, "AssetEdit").Text = "A1";
+                JobForms.Call(form, "AssetEdit_Validating", null, EventArgs.Empty);
+                JobForms.Answer(DialogResult.OK, () => JobForms.Call(form, "ClickOKButton"));
+
+                // Close, keep the pending check-out, and commit it from the summary: a new session.
+                JobForms.WhenShown<CheckOutSummary>(summary => summary.CommitButton_Click(null, EventArgs.Empty));
+                JobForms.Answer(DialogResult.No, () => JobForms.Call(form, "CloseButton_Click", null, EventArgs.Empty));
+                Assert.Equal(new[] { "1 350 1" }, JobForms.Rows("SELECT asset_id, trans_type, customer_id FROM trans"));
+
+                // The next party is looked up again: an unknown customer is refused.
+                customer.Text = "C-9";
+                Assert.Equal(1, JobForms.Answer(DialogResult.OK, () => JobForms.Call(form, "CustomerEdit_Validating", null, new System.ComponentModel.CancelEventArgs())));
+                object dataValid = JobForms.Field<object>(form, "m_DataValid");
+                Assert.False((bool)dataValid.GetType().GetField("CustEmpValid").GetValue(dataValid));
+            }
+        }
+
+        [Fact]
         public void AdvancedCheckInCommitsTheListThenStoresTheSignature()
         {
             JobForms.Sql("UPDATE assets SET customer_id = 1",

@@ -1176,6 +1176,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                                     {
                                         // Combine date and time together
                                         bGo = true;
+                                        SqlCeTransaction sTrans = null;
                                         try
                                         {
                                             System.DateTime dDueDateTime = default(System.DateTime);
@@ -1246,7 +1247,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                                                 if (bGo)
                                                 {
                                                     // Commit the CheckOut thru the WtCheckOutRules class, or keep it pending
-                                                    SqlCeTransaction sTrans = WtPpcUtility.cn.BeginTransaction();
+                                                    sTrans = WtPpcUtility.cn.BeginTransaction();
                                                     bGo = false;
                                                     int nLocationId = WtPpcUtility.GetLocationId(ToSiteEdit.Text.Trim(), ToLocationEdit.Text);
                                                     bool bMoveLocation = true;
@@ -1281,6 +1282,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                                                         if (wtCheckOutRules.CommitCheckOut(sTrans))
                                                         {
                                                             sTrans.Commit();
+                                                            sTrans = null;
                                                             bGo = true;
                                                             // The availability table is updated after the commit
                                                             // and outside the transaction, so a failure here
@@ -1290,6 +1292,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                                                         else
                                                         {
                                                             sTrans.Rollback();
+                                                            sTrans = null;
                                                         }
 
                                                         if (bGo)
@@ -1309,6 +1312,8 @@ namespace Pelmevia.Mobile.PPC.Asset
                                                         // After the first pending checkout, the customer or
                                                         // employee is locked, because every entry in one
                                                         // summary session shares the same party.
+                                                        sTrans.Rollback();
+                                                        sTrans = null;
                                                         pendingTrans.Add(wtCheckOutRules);
                                                         this.CustomerInfoLabel.Enabled = false;
                                                         this.CustomerEdit.ReadOnly = true;
@@ -1327,6 +1332,10 @@ namespace Pelmevia.Mobile.PPC.Asset
                                         catch (Exception e3)
                                         {
                                             PelmeviaLogger.Log(WtLogLevel.ERROR, "CheckOut.ClickOKButton().3: " + e3.ToString());
+                                            if (sTrans != null)
+                                            {
+                                                sTrans.Rollback();
+                                            }
                                         }
                                     } // if not older transaction
                                 }
@@ -1499,6 +1508,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                 // Declining the discard opens the summary instead, so the pending checkouts can
                 // still be committed.
                 CommitButton_Click(null, null);
+                this.bClosePressed = false;
             }
 		}
 
