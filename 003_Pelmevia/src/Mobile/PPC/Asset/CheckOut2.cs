@@ -1073,7 +1073,7 @@ namespace Pelmevia.Mobile.PPC.Asset
         }
         /// <summary>
         /// Any change to the date picker counts as a valid due date. This includes changes made in
-        /// code, such as the MinValue set for the None option.
+        /// code, such as the MinDate set for the None option.
         /// </summary>
         private void dtpDueDate_ValueChanged(object sender, System.EventArgs e)
         {
@@ -1110,8 +1110,11 @@ namespace Pelmevia.Mobile.PPC.Asset
                     }
 
                     WtAsset oAssetRecord = new WtAsset();
+                    oAssetRecord.ShouldThrowRetrieveError = false;
+                    oAssetRecord.AddKeyField("asset_tag");
+                    oAssetRecord.AssetTag = AssetEdit.Text.Trim();
                     WtAssetRules oRules = new WtAssetRules();
-                    if(WtAssetRules.HasAccessTo(oAssetRecord.AssetId) )
+                    if(oAssetRecord.Retrieve() && WtAssetRules.HasAccessTo(oAssetRecord.AssetId) )
                     {
                         nAssetID = oAssetRecord.AssetId;
                         #region AL5 Linking
@@ -1233,10 +1236,10 @@ namespace Pelmevia.Mobile.PPC.Asset
                 }
             }
 
-            // On a failed customer lookup for a user without the new-customer right, the privilege
-            // message is shown, the field stays invalid, and the text is selected and refocused
-            // for retyping.
-            if (bErr == true && bCustomer == true && WtPpcUtility.UserLoggedOn.CanNewCustomer == false)
+            // On a failed customer lookup, a user without the new-customer right gets the privilege
+            // message, the field stays invalid, and the text is selected and refocused for
+            // retyping; a user with the right is offered a new customer.
+            if (bErr == true && bCustomer == true)
             {
                         if (WtPpcUtility.UserLoggedOn.CanNewCustomer == false)
                         {
@@ -1327,7 +1330,7 @@ namespace Pelmevia.Mobile.PPC.Asset
             
             // Same handling as the customer branch above, but for employees and the new-employee
             // right.
-            if (bErr == true && bCustomer == false && WtPpcUtility.UserLoggedOn.CanNewEmployee == false)
+            if (bErr == true && bCustomer == false)
             {
                 if (WtPpcUtility.UserLoggedOn.CanNewEmployee == false)
                 {
@@ -1455,8 +1458,14 @@ namespace Pelmevia.Mobile.PPC.Asset
                     if (nAssetID == 0 && AssetEdit.Text.Trim().Length > 0)
                     {
                         WtAsset oAsset = new WtAsset();
+                        oAsset.ShouldThrowRetrieveError = false;
+                        oAsset.AddKeyField("asset_tag");
+                        oAsset.AssetTag = AssetEdit.Text.Trim();
                         WtAssetRules oRules = new WtAssetRules();
-                        nAssetID = oAsset.AssetId;
+                        if (oAsset.Retrieve())
+                        {
+                            nAssetID = oAsset.AssetId;
+                        }
                     }
 
                    
@@ -1703,8 +1712,8 @@ namespace Pelmevia.Mobile.PPC.Asset
 
 		/// <summary>
 		/// Switches the due-date pickers for each option. CheckOutLength shows them read-only with
-		/// the computed date. None hides them and sets the date to MinValue, which later code
-		/// treats as no due date (2099-12-31). Custom makes them editable and starts them at now.
+		/// the computed date. None hides them and sets the date to the picker's MinDate.
+		/// Custom makes them editable and starts them at now.
 		/// </summary>
 		private void cboDuteDateOption_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
@@ -1736,11 +1745,17 @@ namespace Pelmevia.Mobile.PPC.Asset
 					if (AssetEdit.Text.Trim().Length > 0)
 					{
 						WtAsset oAssetRecord = new WtAsset();
+						oAssetRecord.ShouldThrowRetrieveError = false;
+						oAssetRecord.AddKeyField("asset_tag");
+						oAssetRecord.AssetTag = AssetEdit.Text.Trim();
 						WtAssetRules oRules = new WtAssetRules();
+						if (oAssetRecord.Retrieve())
+						{
 							DateTime dt;
 							dt = this.CalcDueDate(oAssetRecord.CheckOutDuration);
 							dtpDueDate.Value = dt;
 							dtpDueTime.Value = dt;
+						}
 					}
 				}
 				else if ( oCheckOutOption.Id == (int)CheckOutOption.None )
@@ -1750,7 +1765,7 @@ namespace Pelmevia.Mobile.PPC.Asset
 
 					dtpDueDate.Visible = false;
 					dtpDueDate.Enabled = false;
-					dtpDueDate.Value = DateTime.MinValue;
+					dtpDueDate.Value = dtpDueDate.MinDate;
 
 					TimeLabel.Visible = false;
 					TimeLabel.Enabled = false;
