@@ -70,7 +70,7 @@ namespace Pelmevia.Mobile.PPC.Asset
 
 			m_dtStartPoint = dtSessionStart;
 			bStartedSession = startedSession;
-			alPendingTrans = null;
+			alPendingTrans = new ArrayList();
 			sigCap = new SignatureCapture(WtConfigData.SignatureLayout,
 				Pelmevia.Mobile.PPC.Utility.WtImage.Save, 
 				Pelmevia.Mobile.PPC.Utility.WtImage.Delete, 
@@ -649,9 +649,11 @@ namespace Pelmevia.Mobile.PPC.Asset
 				DialogResult = DialogResult.OK;
 				Close();
 			}
-			catch (Exception)
+			catch (Exception excp)
 			{
 				transaction.Rollback();
+				PelmeviaLogger.Log(WtLogLevel.fatal, "CheckOutSummary.CommitButton_Click(): " + excp.ToString());
+				WtMobileUtility.HandleException(excp.Message, WtLanguageStrings.MOBILEASSET_PPC_ERROR_TITLE);
                 m_bNewSesssion = false;
                 DialogResult = DialogResult.Cancel;
                 Close();
