@@ -30,8 +30,8 @@ namespace Pelmevia.Mobile.PPC.Asset
         private void EditAsset_Load(object sender, EventArgs e)
         {
             // Set for the whole load so change and validation handlers can tell that fields are
-            // being filled by code rather than typed by the user; it is cleared only at the end of
-            // this method, so any early return leaves it set.
+            // being filled by code rather than typed by the user; it is cleared at the end of
+            // this method, or when filling the form fails.
             this.m_bLoading = true;            
 
             // A user without the new-asset privilege is warned and the form closes before any
@@ -51,9 +51,9 @@ namespace Pelmevia.Mobile.PPC.Asset
             }
             else
             {
-                // Any failure while filling the form is logged and shown, then the method returns
-                // early, which skips the button, focus and permission settings after this block
-                // and leaves m_bLoading true.
+                // Any failure while filling the form is logged and shown, then the form is closed
+                // and the method returns early, which skips the button, focus and permission
+                // settings after this block.
                 try
                 {
                     // :: UT01 NA
@@ -286,6 +286,8 @@ namespace Pelmevia.Mobile.PPC.Asset
                     Cursor.Current = Cursors.Default;
                     Cursor.Hide();
                     WtMobileUtility.HandleException(ex.Message, WtLanguageStrings.MOBILEASSET_PPC_ERROR_TITLE);
+                    this.m_bLoading = false;
+                    this.Close();
                     return;
                 }
             }
