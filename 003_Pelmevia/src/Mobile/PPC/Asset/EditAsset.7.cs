@@ -586,8 +586,12 @@ namespace Pelmevia.Mobile.PPC.Asset
                     if (nLocationId != 0)
                     {
                         m_DataValid.LocationValid = true;
-                        // Returning early skips the dirty check below, so choosing an existing
-                        // location does not set the dirty mark here.
+                        // Returning early skips the dirty check below, so the dirty mark for an
+                        // existing location is set here.
+                        if ((!m_bLoading) && (m_asset.LocationId != nLocationId))
+                        {
+                            m_bDirty = true;
+                        }
                         return;
                     }
                     else
