@@ -491,6 +491,7 @@ namespace Pelmevia.Mobile.PPC.Asset
             try
             {
                 int nSize = 0;
+                List<string> cameraFiles = new List<string>();
 
                 for (int i = 0; i < ctrlCapPict.ListPictures.Count; i++)
                 {
@@ -509,11 +510,11 @@ namespace Pelmevia.Mobile.PPC.Asset
                                 nSize += imageBuffer.Length/1024;
 
                                 // Only files taken with the camera are deleted from disk once
-                                // their bytes are inserted. Files picked from storage stay in
+                                // the batch is committed. Files picked from storage stay in
                                 // place.
                                 if (ctrlCapPict.ListPictures[i].IsTakenWithCamera)
                                 {
-                                    File.Delete(ctrlCapPict.ListPictures[i].FileName);
+                                    cameraFiles.Add(ctrlCapPict.ListPictures[i].FileName);
                                 }
                             }
                             else
@@ -548,6 +549,10 @@ namespace Pelmevia.Mobile.PPC.Asset
                 // Reached only after a commit on either branch, so the upload size is reported
                 // only for stored data. NewItem then resets the capture control so the same
                 // pictures are not inserted twice.
+                foreach (string sCameraFile in cameraFiles)
+                {
+                    File.Delete(sCameraFile);
+                }
                 WtUploadChecker.PictureHasBeenCommitted(nSize);
                 ctrlCapPict.NewItem();
             }
@@ -600,9 +605,9 @@ namespace Pelmevia.Mobile.PPC.Asset
                     tpDynamicField.SuspendLayout();
 
                     // Once the rows would pass 210 pixels, the page scrolls and inputs shrink by
-                    // 20 to make room for the scroll bar. For example, 10 rows give 22*10+8 = 228,
+                    // 20 to make room for the scroll bar. For example, 10 rows give 24*10+8 = 248,
                     // so the input width becomes 97.
-                    if (((nBtnHeight * wsr.RowCount) + nCtrlTop) > 210)
+                    if (((nRowHeight * wsr.RowCount) + nCtrlTop) > 210)
                     {
                         nCtrlWidth -= 20;
                         tpDynamicField.AutoScroll = true;
