@@ -227,6 +227,8 @@ namespace Pelmevia.Mobile.PPC.Asset
                 iOps.Add(iOp);
                 // DoOperation blocks the UI thread until the list finishes, and HasErrors is read
                 // only after that. The message therefore reflects this run.
+                if (opMan == null)
+                    return;
                 opMan.DoOperation(iOps);
                 if (opMan.HasErrors())
                     MessageBox.Show("completed with errors!");
@@ -250,6 +252,8 @@ namespace Pelmevia.Mobile.PPC.Asset
 
                 List<IPSyncService.IPSyncOperation> iOps = new List<Pelmevia.IPSyncMobile.IPSyncService.IPSyncOperation>();
                 iOps.Add(iOp);
+                if (opMan == null)
+                    return;
                 opMan.DoOperation(iOps);
                 if (opMan.HasErrors())
                     MessageBox.Show("completed with errors!");
