@@ -298,7 +298,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                                 WtPpcUtility.PPC_APP_PATH = sAppInstallPath;
 
                                 WtPpcUtility.SourceDir = WtPpcUtility.PPC_DATA_FILE_PATH;
-                                WtPpcUtility.TargetDir = WtPpcUtility.PPC_DATA_FILE_PATH + "Incoming";
+                                WtPpcUtility.TargetDir = Path.Combine(WtPpcUtility.PPC_DATA_FILE_PATH, "Incoming");
 
                                 WtMobileUtility.DataInstallPath = WtPpcUtility.PPC_DATA_FILE_PATH;
 
