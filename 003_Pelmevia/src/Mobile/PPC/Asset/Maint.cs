@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.SqlServerCe;
 using System.Drawing;
@@ -709,19 +710,29 @@ namespace Pelmevia.Mobile.PPC.Asset
 
                         }
                         else
+                        {
                             trans.Rollback();
+                            WtMobileUtility.HandleException(WtLanguageStrings.MOBILEASSET_PPC_NEWMAINT_DB_ERROR, WtLanguageStrings.MOBILEASSET_PPC_ERROR_TITLE);
+                        }
 
                     }
                     catch (Exception dbErr)
                     {
+                        bOK = false;
                         WtMobileUtility.HandleException(dbErr.Message, WtLanguageStrings.MOBILEASSET_PPC_ERROR_TITLE);
                         trans.Rollback();
                     }
 
                   
-                    // The fields are reset after both a commit and a rollback, so the user's input
-                    // is cleared even when the save failed and an error was shown.
-                    ResetFields();
+                    // The fields are reset only after a commit, so the user's input is kept
+                    // when the save failed and an error was shown.
+                    if (bOK)
+                    {
+                        ResetFields();
+                        foreach (string sFile in m_cameraFilesToDelete)
+                            File.Delete(sFile);
+                        m_cameraFilesToDelete.Clear();
+                    }
                 }
                 else
                 {
@@ -982,6 +993,7 @@ namespace Pelmevia.Mobile.PPC.Asset
 
         /******************************** Pictures **************************************************/
         public FormPictureCapture capPic;
+        private List<string> m_cameraFilesToDelete = new List<string>();
 
         private void btnPicture_Click(object sender, EventArgs e)
         {
@@ -991,6 +1003,7 @@ namespace Pelmevia.Mobile.PPC.Asset
         private bool SavePicture(string GUID, SqlCeTransaction trans)
         {
             WtAssetRules wtRule = new WtAssetRules();
+            m_cameraFilesToDelete.Clear();
 
             try
             {
@@ -1009,7 +1022,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                             {
                                 //If the file was taken with the camera, it doesnt need to be saved locally.
                                 if (capPic.ListPictures[i].IsTakenWithCamera)
-                                    File.Delete(capPic.ListPictures[i].FileName);
+                                    m_cameraFilesToDelete.Add(capPic.ListPictures[i].FileName);
                             }
                             else
                                 return false;
