@@ -1009,6 +1009,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 				}
 				else
 				{
+					sqlTrans.Rollback();
 					return false;
 				}
 			}
@@ -1126,6 +1127,8 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 			if (bTransactAsWhole && asset.ParentID != 0)
 			{
 				WtAsset parentAsset = GetAsset(asset.ParentID);
+				if (parentAsset == null)
+					return true;
 				return NoParentAssetSecured(parentAsset, bTransactAsWhole);
 			}
 
