@@ -102,6 +102,15 @@ namespace MobileAsset.Tests
         }
 
         [Fact]
+        public void KitFoundElsewhereMovesWithItsChildWhenTheUserAgrees()
+        {
+            Scan(OpenAudit("LAB"), "T1", DialogResult.Yes);
+
+            Assert.Equal(new[] { "1 250 2 1", "2 250 2 1" }, Rows("SELECT asset_id, trans_type, location_id, other_location_id FROM trans WHERE trans_type = 250 ORDER BY asset_id"));
+            Assert.Equal(new[] { "2", "2" }, Rows("SELECT location_id FROM assets WHERE asset_id < 3"));
+        }
+
+        [Fact]
         public void ChildOfAKitIsNotAuditedAlone()
         {
             Scan(OpenAudit("STORE"), "T2", DialogResult.OK);

@@ -66,7 +66,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 
                 // For an asset that is transacted as a whole, only child IDs are gathered here,
                 // and the asset itself is added only if GetAllChildAssetIDs includes it. If
-                // CheckTransAsWhole is false, the list stays empty and nothing is written.
+                // CheckTransAsWhole is false, only the asset itself is moved.
                 if (WtPpcUtility.ConvertToBoolean(m_Asset.TransactAsWhole))
                 {
                     if (m_bCheckTransAsWhole)
@@ -77,6 +77,10 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                         // Called right after the child walk to free its temporary objects before
                         // the insert loop on a low-memory device.
                         GC.Collect();
+                    }
+                    else
+                    {
+                        arrTransAsWhole.Add(m_Asset.AssetId);
                     }
                 }
                 else
@@ -181,6 +185,10 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                         WtAssetRules.GetAllChildAssetIDs(m_Asset.AssetId, ref arrTransAsWhole);
                         WtMobileUtility.GetDeviceMemory("After get children assets", false);
                         GC.Collect();
+                    }
+                    else
+                    {
+                        arrTransAsWhole.Add(m_Asset.AssetId);
                     }
                 }
                 else
