@@ -115,6 +115,15 @@ namespace MobileAsset.Tests
             }
         }
 
+        [Fact]
+        public void DownloadWithoutOverwriteIsRefusedWhileRowsWaitToUpload()
+        {
+            WtPpcUtility.DATABASE_FILTER = new WtDualObject { Name = "North Site" };
+
+            JobForms.Answer(DialogResult.OK, () => Assert.False(MASync.GetData(false)));
+            Assert.Equal(new[] { 1, 1 }, SyncStatuses());
+        }
+
         [Theory]
         [InlineData("mnuSwitchFilter_Click")] // Repick Filter
         [InlineData("mnuSwitchDb_Click")] // Switch Database

@@ -544,10 +544,9 @@ namespace Pelmevia.Mobile.PPC
         {
             Boolean bSuccess = false;
 
-            // The download is allowed if any one of these is true: overwrite is requested, nothing
-            // is dirty, or nothing is in transit. It is refused only when the data is dirty and
-            // also in transit.
-            if (bOverwrite || !IsDirtyTransactionFile() || !MASync.AreTransactionsInTransit())
+            // The download is allowed if overwrite is requested, or if nothing is dirty and
+            // nothing is in transit. Otherwise it is refused.
+            if (bOverwrite || (!IsDirtyTransactionFile() && !MASync.AreTransactionsInTransit()))
             {
                 try
                 {
