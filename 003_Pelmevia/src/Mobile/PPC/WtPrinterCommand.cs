@@ -822,8 +822,14 @@ namespace Pelmevia.Mobile.PPC
                 Cursor.Current = Cursors.WaitCursor;
                 if (ConnectPrinter() > 0)
                 {
-                    PrintWString(ToZPLString(), ToZPLString().Length);
-                    DisconnectPrinter();
+                    try
+                    {
+                        PrintWString(ToZPLString(), ToZPLString().Length);
+                    }
+                    finally
+                    {
+                        DisconnectPrinter();
+                    }
                 }
             }
             catch (Exception e)
