@@ -25,7 +25,7 @@ namespace Pelmevia.IPSyncMobile
         /// description, then Message, each on its own line. Returns an empty string when none are
         /// set.
         /// </summary>
-        public string ToString()
+        public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
             if (exception != null)
