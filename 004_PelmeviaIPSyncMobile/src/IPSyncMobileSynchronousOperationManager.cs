@@ -87,7 +87,8 @@ namespace Pelmevia.IPSyncMobile
         {
             // Sets the error list to an empty array, not null, so HasErrors reads false after a
             // retry.
-            m_OperationResult.ErrorList = new List<PelmeviaError>().ToArray();
+            if (m_OperationResult != null)
+                m_OperationResult.ErrorList = new List<PelmeviaError>().ToArray();
         }
 
         public string GetConnectionToken()
