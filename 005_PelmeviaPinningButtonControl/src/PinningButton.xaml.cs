@@ -48,9 +48,9 @@ namespace Pelmevia.PinningButtonControl
             {
                 pindownimage.Visibility = Visibility.Collapsed;
             }
-            // Resets only the flag, not imagePinUp or imagePinDown, so after a new template the
-            // flag and the shown picture can disagree.
-            bIsPinned = false;
+            // Resets the flag together with imagePinUp and imagePinDown, so after a new template the
+            // flag and the shown picture agree.
+            UnPin();
         }
 
         // Some default event called when pinning button is clicked
