@@ -227,6 +227,7 @@ namespace Pelmevia.Controls.MobileAsset.Web.AttachmentControl
                     // items are considered. Only the first match is removed.
                     if ((root.Header as string) == sRootNodeText.Trim() && root.Parent is RadTreeView)
                     {
+                        sType = (root.Tag as WtLTAttachment).AttachType;
                         rtvAttachment.Items.Remove(root);
                         break;
                     }
@@ -727,7 +728,7 @@ namespace Pelmevia.Controls.MobileAsset.Web.AttachmentControl
                         // View is enabled only when no bytes are held locally, meaning the file is
                         // already stored on the server and can be shown by the viewing page. Files
                         // added in this session still hold their bytes and are saved instead.
-                        btnView.IsEnabled = (att.FileData.Length == 0);
+                        btnView.IsEnabled = (att.FileData != null && att.FileData.Length == 0);
                     }
                 }
             }
