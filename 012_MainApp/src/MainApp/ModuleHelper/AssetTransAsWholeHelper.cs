@@ -359,6 +359,8 @@ namespace MainApp.ModuleHelper
                                     // local flags in AssetLinkingValidateList change only when the
                                     // completed event runs ResetParentTransAsWholeFlag.
                                     SetRowIconError(rowParent, false);
+                                    m_ItemsHandled++;
+                                    NotifyCaller();
                                 }
                                 else
                                 {
@@ -371,8 +373,8 @@ namespace MainApp.ModuleHelper
                                     }
                                     // When the grid holds a single row, that row is removed from
                                     // the bound collection rather than just unselected, and the
-                                    // method returns early. The early return means m_ItemsHandled
-                                    // is not advanced for this asset on this path.
+                                    // method returns early. m_ItemsHandled is still advanced for
+                                    // this asset before that return.
                                     if (pelmeviaGridView.Items.Count == 1)
                                     {
                                         // Both flags are cleared around grid changes made from
@@ -415,6 +417,8 @@ namespace MainApp.ModuleHelper
                                             throw;
                                         }
                                         bChangeAdd = true; bChangeRemove = true;
+                                        m_ItemsHandled++;
+                                        NotifyCaller();
                                         return;
                                     }
                                     {
