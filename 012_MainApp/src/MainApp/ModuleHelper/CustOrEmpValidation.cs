@@ -33,6 +33,7 @@ namespace MainApp.ModuleHelper
         }
 
         private string m_TextType = string.Empty;
+        private Queue<string> m_PendingTypes = new Queue<string>();
 
         public enum TextType { Customer, Employee };
 
@@ -47,10 +48,10 @@ namespace MainApp.ModuleHelper
 
         public void validate(string validateText, string validateTextType)
         {
-            // Stored so the completion can report which kind of code was checked; a second call
-            // before the reply overwrites it.
-            m_TextType = validateTextType;
-            m_Model.ValidateCustOrEmpCompleted += new EventHandler<MainApp.ModuleDataAccess.AssetTrackingServiceReference.ValidateCustOrEmpCompletedEventArgs>(m_Model_ValidateCustOrEmpCompleted);
+            // Queued so each completion can report which kind of code was checked.
+            m_PendingTypes.Enqueue(validateTextType);
+            if (m_PendingTypes.Count == 1)
+                m_Model.ValidateCustOrEmpCompleted += new EventHandler<MainApp.ModuleDataAccess.AssetTrackingServiceReference.ValidateCustOrEmpCompletedEventArgs>(m_Model_ValidateCustOrEmpCompleted);
             m_Model.ValidateCustOrEmpAsync(validateText, validateTextType);
             // Shown after the request starts; the completion handler hides it whether the call
             // succeeded or not.
@@ -60,6 +61,7 @@ namespace MainApp.ModuleHelper
 
         void m_Model_ValidateCustOrEmpCompleted(object sender, MainApp.ModuleDataAccess.AssetTrackingServiceReference.ValidateCustOrEmpCompletedEventArgs e)
         {
+            m_TextType = m_PendingTypes.Count > 0 ? m_PendingTypes.Dequeue() : m_TextType;
             try
             {
                 // Exactly one match counts as valid; zero or several matches, or a fault, give
@@ -90,9 +92,10 @@ namespace MainApp.ModuleHelper
             }
             finally
             {
-                // Detaching and hiding the indicator always happen, so a throwing listener neither
-                // leaves the popup up nor leaves the handler subscribed.
-                m_Model.ValidateCustOrEmpCompleted -= new EventHandler<MainApp.ModuleDataAccess.AssetTrackingServiceReference.ValidateCustOrEmpCompletedEventArgs>(m_Model_ValidateCustOrEmpCompleted);
+                // Detaching (once no reply is pending) and hiding the indicator always happen, so a
+                // throwing listener neither leaves the popup up nor leaves the handler subscribed.
+                if (m_PendingTypes.Count == 0)
+                    m_Model.ValidateCustOrEmpCompleted -= new EventHandler<MainApp.ModuleDataAccess.AssetTrackingServiceReference.ValidateCustOrEmpCompletedEventArgs>(m_Model_ValidateCustOrEmpCompleted);
                 m_dlgService.HideProgressIndicatorPopup();
             }
         }
