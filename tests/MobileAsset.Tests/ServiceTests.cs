@@ -74,7 +74,7 @@ namespace MobileAsset.Tests
             Assert.True(bInstalled && bUrlSet);
             Assert.Contains("Demo Company", companies.Select(c => c.CompanyName));
             Assert.Empty(wrongPassword);
-            // MASync.ConnectAssetService's rule: no error, an id and its flag ("bPasswordExpired") set
+            // MASync.ConnectAssetService's rule: no error, an id and its Specified flag set
             Assert.Null(loginError);
             Assert.True(bResultSpecified && nDatabaseId > 0);
         }

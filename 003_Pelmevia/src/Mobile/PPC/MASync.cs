@@ -294,20 +294,20 @@ namespace Pelmevia.Mobile.PPC
                 {
                     MobileAsset.AssetTrackingService.PelmeviaError oLoginError = null;
                     int iDatabaseId = 0;
-                    Boolean bPasswordExpired = false;
+                    Boolean bDatabaseIdSpecified = false;
 
                     PelmeviaLogger.Log(WtLogLevel.debug, String.Format("ConnectAssetService()  LoginToDatabase: {0}, {1}, {2}, {3}, {4}",
                         m_sServiceUserName, WtPpcUtility.DEVICE_NAME, m_sDeviceModel, WtPpcUtility.COMPANY_NAME, DeviceUUID));
 
                     MASync.AssetService.LoginToDatabase(MASync.ConnectionToken, m_sServiceUserName, m_sServicePassword,
                                         WtPpcUtility.DEVICE_NAME, DeviceUUID, "WindowsMobile",
-                                        m_sDeviceModel, WtPpcUtility.COMPANY_NAME, out iDatabaseId, out bPasswordExpired, out oLoginError);
+                                        m_sDeviceModel, WtPpcUtility.COMPANY_NAME, out iDatabaseId, out bDatabaseIdSpecified, out oLoginError);
 
                     if (oLoginError == null)
                     {
-                        // Login counts as success only when the password-expired flag is true and
-                        // a positive database ID comes back. Any other combination returns false.
-                        if (bPasswordExpired && iDatabaseId>0)
+                        // Login counts as success only when the database ID comes back (its
+                        // Specified flag is true) and is positive. Any other combination returns false.
+                        if (bDatabaseIdSpecified && iDatabaseId>0)
                         {
                             bSuccess = true;
                         }
