@@ -41,7 +41,7 @@ namespace MobileAsset.Tests
         }
 
         /// <summary>
-        /// 003_Pelmevia/src/Database/MobileAsset.sql, found upwards from the test binaries or from
+        /// Pelmevia/src/Database/MobileAsset.sql, found upwards from the test binaries or from
         /// this source file.
         /// </summary>
         public static string SchemaScript([CallerFilePath] string sSourceFile = "")
@@ -50,7 +50,7 @@ namespace MobileAsset.Tests
             {
                 for (DirectoryInfo dir = new DirectoryInfo(sStart); dir != null; dir = dir.Parent)
                 {
-                    string sScript = Path.Combine(dir.FullName, "003_Pelmevia", "src", "Database", "MobileAsset.sql");
+                    string sScript = Path.Combine(dir.FullName, "Pelmevia", "src", "Database", "MobileAsset.sql");
                     if (File.Exists(sScript))
                         return sScript;
                 }
