@@ -1094,15 +1094,15 @@ namespace Pelmevia.Mobile.PPC.Asset
 
                                         if (m_grantid > 0)
                                         {
-                                            transrow.TransType = 551; // c)
+                                            transrow.TransType = (int)WtTransType.GrantAudit; // c)
                                         }
                                         else
                                         {
-                                            transrow.TransType = 550; // c)
+                                            transrow.TransType = (int)WtTransType.Audit; // c)
                                         }
 
                                         transrow.UserId = WtPpcUtility.UserLoggedOn.UserID;
-                                        transrow.SyncStatus = 1;
+                                        transrow.SyncStatus = (int)WtSyncStatus.Dirty;
                                         transrow.GUID = Guid.NewGuid().ToString();
                                         // Rows for assets other than the scanned one record the
                                         // scanned asset in OtherId: its numeric id when positive,
@@ -1153,7 +1153,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                                         }
 
                                         _asset.LastAuditDate = audit_time_tick;
-                                        _asset.SyncStatus = 1;
+                                        _asset.SyncStatus = (int)WtSyncStatus.Dirty;
                                         _asset.Update(WtPpcUtility.cn, t);
 
                                         transrow.Insert(WtPpcUtility.cn, t);
@@ -1174,7 +1174,7 @@ namespace Pelmevia.Mobile.PPC.Asset
 
 
                                     assetrow.LastAuditDate = audit_time_tick;
-                                    assetrow.SyncStatus = 1;
+                                    assetrow.SyncStatus = (int)WtSyncStatus.Dirty;
                                     assetrow.Update(WtPpcUtility.cn, t);
 								
 									// Nothing is saved until this commit; any exception before it

@@ -569,12 +569,12 @@ namespace Pelmevia.Mobile.PPC.Asset
                             trans_record.AssetId = (int)childAssetList[i];
                             trans_record.LocationId = asset.LocationId;
                             trans_record.TransDate = DateTime.Now;
-                            trans_record.TransType = 150;
+                            trans_record.TransType = (int)WtTransType.Dispose;
                             trans_record.DisposeReasonId = WtPpcUtility.GetDisposeReasonId(TypeCombo.Text);
                             trans_record.UserId = WtPpcUtility.UserLoggedOn.UserID;
                             trans_record.CustomerId = 0;
                             trans_record.EmployeeId = 0;
-                            trans_record.SyncStatus = 1;
+                            trans_record.SyncStatus = (int)WtSyncStatus.Dirty;
                             trans_record.GUID = Guid.NewGuid().ToString();
                             // A positive id goes into OtherId as plain text, for example 42
                             // becomes "42". A zero or negative id is looked up as a GUID through

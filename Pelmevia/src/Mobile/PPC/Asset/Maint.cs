@@ -680,7 +680,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                         transaction.TransDate = dtCompletedOn.Value;
                         // The transaction type 600 is stored as written. Any code that filters
                         // transactions by type has to use the same number.
-                        transaction.TransType = 600;
+                        transaction.TransType = (int)WtTransType.Maintenance;
                         transaction.AssetId= asset.AssetId;
                         // MaintComplete is stored as the string "1" or "0", not as a bool.
                         transaction.MaintComplete = chkComplete.Checked ? "1" : "0";
@@ -689,7 +689,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                         transaction.UserId = WtPpcUtility.UserLoggedOn.UserID;
                         // A SyncStatus of 1 marks the row as created on the mobile device, which
                         // is what queues it for synchronisation.
-                        transaction.SyncStatus = 1;  //mobile = 1  desktop = 0                        
+                        transaction.SyncStatus = (int)WtSyncStatus.Dirty;  //mobile = 1  desktop = 0                        
                         // The same GUID goes on the transaction row and on every picture saved for
                         // it, and it is the only link between them.
                         string guid = System.Guid.NewGuid().ToString();

@@ -958,7 +958,7 @@ namespace Pelmevia.Mobile.PPC.Asset
 							// The new row gets the next local ID, a new GUID, and SyncStatus 1.
 							obj.ManufacturerId = WtPpcUtility.NextManufacturerID;
 							obj.ManufacturerName = ManufacturerEdit.Text;
-							obj.SyncStatus = 1;
+							obj.SyncStatus = (int)WtSyncStatus.Dirty;
 							obj.GUID = System.Guid.NewGuid().ToString();
 							obj.Insert(WtPpcUtility.cn);
 							m_DataValid.ManufacturerValid = true;

@@ -71,7 +71,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
             {
                 m_customer.CustomerId = Pelmevia.Mobile.PPC.Utility.WtPpcUtility.NextCustomerID;
                 // Sync status 1 and a new GUID mark the row for later synchronisation.
-                m_customer.SyncStatus = 1;
+                m_customer.SyncStatus = (int)WtSyncStatus.Dirty;
                 m_customer.GUID = System.Guid.NewGuid().ToString();
                 m_customer.Insert(WtPpcUtility.cn, null);
                 bRetVal = true;

@@ -166,7 +166,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                 // The new item id comes from NextAssetTypeID, not a location counter.
                 m_item.ItemId = WtPpcUtility.NextAssetTypeID;
                 // Flags the row for later synchronisation with the server.
-                m_item.SyncStatus = 1;
+                m_item.SyncStatus = (int)WtSyncStatus.Dirty;
                 m_item.GUID = System.Guid.NewGuid().ToString();
                 m_item.Insert(WtPpcUtility.cn, null);
                 bRet = true;

@@ -100,7 +100,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                 m_Location.LocationId = WtPpcUtility.NextLocationID;
                 // SyncStatus 1 marks the row as created on the device, pending upload to the
                 // server.
-                m_Location.SyncStatus = 1;
+                m_Location.SyncStatus = (int)WtSyncStatus.Dirty;
                 // A fresh GUID gives the server a key that does not depend on the device-assigned
                 // LocationId.
                 m_Location.GUID = System.Guid.NewGuid().ToString();

@@ -132,7 +132,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                 {
                     mt.MaintenanceId = nMaintenanceID;
                 }
-                mt.SyncStatus = 1;
+                mt.SyncStatus = (int)WtSyncStatus.Dirty;
                 mt.GUID = Guid.NewGuid().ToString();
 
                 // The note and the maintenance type are inserted in the same transaction, so both

@@ -66,7 +66,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                 // message.
                 m_manufacturer.ManufacturerId = WtPpcUtility.NextManufacturerID;
                 // Marks the row for upload by the sync process.
-                m_manufacturer.SyncStatus = 1;
+                m_manufacturer.SyncStatus = (int)WtSyncStatus.Dirty;
                 m_manufacturer.GUID = System.Guid.NewGuid().ToString();
                 m_manufacturer.Insert(WtPpcUtility.cn, (SqlCeTransaction)null);
                 bSuccess = true;

@@ -135,7 +135,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                         newNote.NoteText = sPart1;
                         newNote.NoteUserId = WtPpcUtility.UserLoggedOn.UserID;
                         newNote.TableName = sTableName;
-                        newNote.SyncStatus = 1;
+                        newNote.SyncStatus = (int)WtSyncStatus.Dirty;
                         newNote.GUID = Guid.NewGuid().ToString();
                         newNote.Insert(WtPpcUtility.cn, trans);
                         Result = nNoteId;
@@ -150,7 +150,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
                     newNote.NoteText = sNote;
                     newNote.NoteUserId = WtPpcUtility.UserLoggedOn.UserID;
                     newNote.TableName = sTableName;
-                    newNote.SyncStatus = 1;
+                    newNote.SyncStatus = (int)WtSyncStatus.Dirty;
                     newNote.GUID = Guid.NewGuid().ToString();
                     newNote.Insert(WtPpcUtility.cn, trans);
                     Result = nNoteId;

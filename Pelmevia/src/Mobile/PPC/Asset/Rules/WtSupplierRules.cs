@@ -100,7 +100,7 @@ namespace Pelmevia.Mobile.PPC.Asset.Rules
 				// The id comes from the client-side sequence because the table does not generate
 				// one.
 				m_supplier.SupplierId = WtPpcUtility.NextSupplierID;
-				m_supplier.SyncStatus = 1;
+				m_supplier.SyncStatus = (int)WtSyncStatus.Dirty;
                 m_supplier.GUID = Guid.NewGuid().ToString();
                 m_supplier.Insert(WtPpcUtility.cn, null);
 				return true;
