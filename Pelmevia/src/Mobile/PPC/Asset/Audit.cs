@@ -698,8 +698,8 @@ namespace Pelmevia.Mobile.PPC.Asset
 							{
 								// After a site change a location that no longer exists under the
 								// new site is marked invalid, though the text stays.
-								int site_id2 = WtPpcUtility.GetLocationId(SiteEdit.Text.Trim(), LocationEdit.Text);
-								if (site_id2 == 0)
+								int location_id = WtPpcUtility.GetLocationId(SiteEdit.Text.Trim(), LocationEdit.Text);
+								if (location_id == 0)
 								{
 									m_DataValid.LocationValid = false;
 								}

@@ -1145,9 +1145,9 @@ namespace Pelmevia.Mobile.PPC.Asset
                                         this.bStartedSession = true;
                                         //The customer cannot have previously added this asset to the pending transactions
                                         //warn him or her if this is the case
-                                        foreach (WtCheckOutRules wtCheckInRules in pendingTrans)
+                                        foreach (WtCheckOutRules pendingCheckOut in pendingTrans)
                                         {
-                                            if (wtCheckInRules.Asset.AssetTag == AssetEdit.Text.Trim())
+                                            if (pendingCheckOut.Asset.AssetTag == AssetEdit.Text.Trim())
                                             {
                                                 DialogResult res = MessageBox.Show(WtLanguageStrings.MOBILEASSET_PPC_ASSET_ALREADY_CHECK_OUT,
                                                     WtLanguageStrings.MOBILEASSET_PPC_ERROR_TITLE,
@@ -1161,7 +1161,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                                                 {
                                                     bGo = true;
                                                     //They accepted to remove the asset from the pending transactions
-                                                    pendingTrans.Remove(wtCheckInRules);
+                                                    pendingTrans.Remove(pendingCheckOut);
                                                     break;
                                                 }
                                             } // end if the asset has already been checked out in the pending transactions
