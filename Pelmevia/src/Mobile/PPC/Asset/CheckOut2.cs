@@ -1109,12 +1109,9 @@ namespace Pelmevia.Mobile.PPC.Asset
                         ToLocationEdit.Text = "";
                     }
 
-                    WtAsset oAssetRecord = new WtAsset();
-                    oAssetRecord.ShouldThrowRetrieveError = false;
-                    oAssetRecord.AddKeyField("asset_tag");
-                    oAssetRecord.AssetTag = AssetEdit.Text.Trim();
+                    WtAsset oAssetRecord = WtAssetRules.GetAsset(AssetEdit.Text.Trim());
                     WtAssetRules oRules = new WtAssetRules();
-                    if(oAssetRecord.Retrieve() && WtAssetRules.HasAccessTo(oAssetRecord.AssetId) )
+                    if(oAssetRecord != null && WtAssetRules.HasAccessTo(oAssetRecord.AssetId) )
                     {
                         nAssetID = oAssetRecord.AssetId;
                         #region AL5 Linking
@@ -1457,12 +1454,9 @@ namespace Pelmevia.Mobile.PPC.Asset
 
                     if (nAssetID == 0 && AssetEdit.Text.Trim().Length > 0)
                     {
-                        WtAsset oAsset = new WtAsset();
-                        oAsset.ShouldThrowRetrieveError = false;
-                        oAsset.AddKeyField("asset_tag");
-                        oAsset.AssetTag = AssetEdit.Text.Trim();
+                        WtAsset oAsset = WtAssetRules.GetAsset(AssetEdit.Text.Trim());
                         WtAssetRules oRules = new WtAssetRules();
-                        if (oAsset.Retrieve())
+                        if (oAsset != null)
                         {
                             nAssetID = oAsset.AssetId;
                         }
@@ -1744,12 +1738,9 @@ namespace Pelmevia.Mobile.PPC.Asset
 
 					if (AssetEdit.Text.Trim().Length > 0)
 					{
-						WtAsset oAssetRecord = new WtAsset();
-						oAssetRecord.ShouldThrowRetrieveError = false;
-						oAssetRecord.AddKeyField("asset_tag");
-						oAssetRecord.AssetTag = AssetEdit.Text.Trim();
+						WtAsset oAssetRecord = WtAssetRules.GetAsset(AssetEdit.Text.Trim());
 						WtAssetRules oRules = new WtAssetRules();
-						if (oAssetRecord.Retrieve())
+						if (oAssetRecord != null)
 						{
 							DateTime dt;
 							dt = this.CalcDueDate(oAssetRecord.CheckOutDuration);
