@@ -85,45 +85,42 @@ namespace Pelmevia.Generated
 		#region Array Methods
 		
 		///<summary>
-		/// Retrieves all records as an array of WtTrans objects.
+		/// Retrieves all records as an array of WtCondition objects.
 		///</summary>
-		///<returns>A array of WtTrans </returns>
+		///<returns>A array of WtCondition </returns>
 		///<remarks>To be used for small table retrieves.  Results may be very large for large tables.</remarks>
-		public WtTrans[] RetrieveArray()
+		public WtCondition[] RetrieveArray()
 		{
-			// Runs the retrieve SQL built from this condition object but returns the rows as
-			// WtTrans objects.
-			return WtTrans.PopulateArray(WtDbConnectionMgr.ExecuteSql(base.GetRetrieveSql()));
+			return WtCondition.PopulateArray(WtDbConnectionMgr.ExecuteSql(base.GetRetrieveSql()));
 		}
 		
 		///<summary>
-		/// Populates a WtTrans object from a WtSqlResults record.
+		/// Populates a WtCondition object from a WtSqlResults record.
 		///</summary>
-		///<returns>A WtTrans </returns>
+		///<returns>A WtCondition </returns>
 		/// <param name="sqlResults">The results object to retrieve record values from</param>
 		/// <param name="nRow">The row of the results object to populate the generated object from</param>
-		public static WtTrans PopulateObject(WtSqlResults sqlResults, int nRow)
+		public static WtCondition PopulateObject(WtSqlResults sqlResults, int nRow)
 		{
-			// Builds a WtTrans, not a WtCondition, from the given row.
-			WtTrans obj = new WtTrans();
+			WtCondition obj = new WtCondition();
             obj.Populate(sqlResults, nRow);
 			
 			return obj;
 		}
 		
 		///<summary>
-		/// Populates an array of WtTrans objects from a WtSqlResults record.
+		/// Populates an array of WtCondition objects from a WtSqlResults record.
 		///</summary>
 		/// <param name="sqlResults">The results object to retrieve record values from</param>
-		///<returns>A array of WtTrans </returns>
-		public static WtTrans[] PopulateArray(WtSqlResults sqlResults)
+		///<returns>A array of WtCondition </returns>
+		public static WtCondition[] PopulateArray(WtSqlResults sqlResults)
 		{
-		    // Returns WtTrans objects sized to the number of result rows.
-		    WtTrans[] objs = new WtTrans[sqlResults.RowCount];
+		    // Returns WtCondition objects sized to the number of result rows.
+		    WtCondition[] objs = new WtCondition[sqlResults.RowCount];
 			
 			for (int i = 0; i < sqlResults.RowCount; i++)
 			{
-                objs[i] = new WtTrans();
+                objs[i] = new WtCondition();
 		        objs[i].Populate(sqlResults, i);		
 			}
 			
@@ -132,13 +129,13 @@ namespace Pelmevia.Generated
 
 		
 		///<summary>
-		/// Creates a copy (clone) of the current WtTrans object.  Performs a deep copy.
+		/// Creates a copy (clone) of the current WtCondition object.  Performs a deep copy.
 		///</summary>
-		///<returns>A WtTrans that is a copy of the current object</returns>
-		public WtTrans Clone()
+		///<returns>A WtCondition that is a copy of the current object</returns>
+		public WtCondition Clone()
 		{
-			// The copy is a WtTrans; this object's fields are copied into it.
-			WtTrans obj = new WtTrans();
+			// The copy is a WtCondition; this object's fields are copied into it.
+			WtCondition obj = new WtCondition();
 			
 			base.CopyFields(obj);
 			return obj;

@@ -139,45 +139,42 @@ namespace Pelmevia.Generated
 		#region Array Methods
 		
 		///<summary>
-		/// Retrieves all records as an array of WtTrans objects.
+		/// Retrieves all records as an array of WtSchedule objects.
 		///</summary>
-		///<returns>A array of WtTrans </returns>
+		///<returns>A array of WtSchedule </returns>
 		///<remarks>To be used for small table retrieves.  Results may be very large for large tables.</remarks>
-		public WtTrans[] RetrieveArray()
+		public WtSchedule[] RetrieveArray()
 		{
-			// Runs the retrieve SQL built from this schedule object but builds WtTrans objects
-			// from the rows, not WtSchedule objects.
-			return WtTrans.PopulateArray(WtDbConnectionMgr.ExecuteSql(base.GetRetrieveSql()));
+			return WtSchedule.PopulateArray(WtDbConnectionMgr.ExecuteSql(base.GetRetrieveSql()));
 		}
 		
 		///<summary>
-		/// Populates a WtTrans object from a WtSqlResults record.
+		/// Populates a WtSchedule object from a WtSqlResults record.
 		///</summary>
-		///<returns>A WtTrans </returns>
+		///<returns>A WtSchedule </returns>
 		/// <param name="sqlResults">The results object to retrieve record values from</param>
 		/// <param name="nRow">The row of the results object to populate the generated object from</param>
-		public static WtTrans PopulateObject(WtSqlResults sqlResults, int nRow)
+		public static WtSchedule PopulateObject(WtSqlResults sqlResults, int nRow)
 		{
-			// Builds a WtTrans, not a WtSchedule, from the given row.
-			WtTrans obj = new WtTrans();
+			WtSchedule obj = new WtSchedule();
             obj.Populate(sqlResults, nRow);
 			
 			return obj;
 		}
 		
 		///<summary>
-		/// Populates an array of WtTrans objects from a WtSqlResults record.
+		/// Populates an array of WtSchedule objects from a WtSqlResults record.
 		///</summary>
 		/// <param name="sqlResults">The results object to retrieve record values from</param>
-		///<returns>A array of WtTrans </returns>
-		public static WtTrans[] PopulateArray(WtSqlResults sqlResults)
+		///<returns>A array of WtSchedule </returns>
+		public static WtSchedule[] PopulateArray(WtSqlResults sqlResults)
 		{
-		    // Returns WtTrans objects sized to the number of result rows.
-		    WtTrans[] objs = new WtTrans[sqlResults.RowCount];
+		    // Returns WtSchedule objects sized to the number of result rows.
+		    WtSchedule[] objs = new WtSchedule[sqlResults.RowCount];
 			
 			for (int i = 0; i < sqlResults.RowCount; i++)
 			{
-                objs[i] = new WtTrans();
+                objs[i] = new WtSchedule();
 		        objs[i].Populate(sqlResults, i);		
 			}
 			
@@ -186,13 +183,13 @@ namespace Pelmevia.Generated
 
 		
 		///<summary>
-		/// Creates a copy (clone) of the current WtTrans object.  Performs a deep copy.
+		/// Creates a copy (clone) of the current WtSchedule object.  Performs a deep copy.
 		///</summary>
-		///<returns>A WtTrans that is a copy of the current object</returns>
-		public WtTrans Clone()
+		///<returns>A WtSchedule that is a copy of the current object</returns>
+		public WtSchedule Clone()
 		{
-			// The copy is a WtTrans; this object's fields are copied into it.
-			WtTrans obj = new WtTrans();
+			// The copy is a WtSchedule; this object's fields are copied into it.
+			WtSchedule obj = new WtSchedule();
 			
 			base.CopyFields(obj);
 			return obj;
