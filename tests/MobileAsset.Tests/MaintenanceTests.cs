@@ -99,6 +99,8 @@ namespace MobileAsset.Tests
             Assert.Equal("Filter change", JobForms.Field<TextBox>(form, "editSchedule").Text);
             Assert.Equal(new DateTime(2030, 5, 1).ToShortDateString(), JobForms.Field<TextBox>(form, "txtScheduleDate").Text);
             Assert.Equal("Use the blue filter.", JobForms.Field<TextBox>(form, "txtNotes").Text);
+            // Without a tag from the caller, the tag is that of the schedule's asset.
+            Assert.Equal("M1", JobForms.Field<TextBox>(Open(new ScheduleForm { AssetTag = "", ScheduleID = 3 }), "editAssetTag").Text);
         }
 
         private Maint OpenMaint()

@@ -82,12 +82,10 @@ namespace Pelmevia.Mobile.PPC.Asset
                         editAssetTag.Text = m_strAssetTag;
                     else
                     {
-                        // This fallback looks up the asset using the text box's own text, so the
-                        // tag comes from whatever the box already held.
-                        WtAsset asset = new WtAsset();
-                        WtAssetRules rule = new WtAssetRules();
+                        // Without a tag from the caller, the tag is that of the schedule's asset.
+                        WtAsset asset = WtAssetRules.GetAsset(schedule.AssetId);
 
-                        if (rule.GetAsset(editAssetTag.Text.Trim(), ref asset))
+                        if (asset != null)
                             editAssetTag.Text = asset.AssetTag;
                     }
 
