@@ -105,9 +105,7 @@ namespace Pelmevia.Mobile.PPC
         public static bool AllowMobilePrinting
         {
             get { return m_bAllowMobilePrinting; }
-            // The setter ignores its value and always stores false. Only InitPrinting can turn the
-            // flag on.
-            set { m_bAllowMobilePrinting = false; }
+            set { m_bAllowMobilePrinting = value; }
         }
         public static bool PrintToNetworkPrinter
         {
