@@ -111,6 +111,20 @@ namespace MobileAsset.Tests
         }
 
         [Fact]
+        public void LocationOfTheOldSiteIsRefusedAfterAnotherSiteIsPicked()
+        {
+            Sql("INSERT INTO sites (site_id, site_name) VALUES (2, 'South')");
+            Audit audit = OpenAudit("STORE");
+            WhenShown<SearchForm>(search => { search.SelectedValue = "South"; search.DialogResult = DialogResult.OK; });
+            Call(audit, "SiteInfoLabel_Click", null, EventArgs.Empty);
+            Scan(audit, "T4", DialogResult.OK);
+
+            Assert.Empty(Rows("SELECT asset_id FROM trans"));
+            // Leaving the refused location box says that this user may not add it there.
+            Answer(DialogResult.OK, audit.Dispose);
+        }
+
+        [Fact]
         public void ChildOfAKitIsNotAuditedAlone()
         {
             Scan(OpenAudit("STORE"), "T2", DialogResult.OK);

@@ -54,6 +54,18 @@ namespace MobileAsset.Tests
         }
 
         [Fact]
+        public void LocationOfTheOldSiteIsRefusedAfterAnotherSiteIsPicked()
+        {
+            JobForms.Sql("INSERT INTO sites (site_id, site_name) VALUES (2, 'South')");
+            MoveAsset form = Move("A1", "LAB", DialogResult.OK, "South");
+
+            Assert.Empty(JobForms.Rows("SELECT asset_id FROM trans"));
+            Assert.Equal(new[] { "1" }, JobForms.Rows("SELECT location_id FROM assets WHERE asset_id = 1"));
+            // Leaving the refused location box says that this user may not add it there.
+            JobForms.Answer(DialogResult.OK, form.Dispose);
+        }
+
+        [Fact]
         public void MovingAKitMovesItsChildLinkedToTheParent()
         {
             SqlCeTransaction trans = WtPpcUtility.cn.BeginTransaction();
@@ -87,18 +99,25 @@ namespace MobileAsset.Tests
         }
 
         /// <summary>
-        /// Fills the move screen as the user does (each box validated as it loses focus) and
+        /// Fills the move screen as the user does (each box validated as it loses focus, and the
+        /// site picked again from the site search before the tag when sPickedSite is given) and
         /// presses OK, answering any question with the given result.
         /// </summary>
-        private void Move(string sTag, string sLocation, DialogResult answer = DialogResult.OK)
+        private MoveAsset Move(string sTag, string sLocation, DialogResult answer = DialogResult.OK, string sPickedSite = null)
         {
             MoveAsset form = Open(new MoveAsset());
             foreach (string[] asBox in new[] { new[] { "ToSiteEdit", "North" }, new[] { "ToLocationEdit", sLocation }, new[] { "AssetEdit", sTag } })
             {
+                if (asBox[0] == "AssetEdit" && sPickedSite != null)
+                {
+                    JobForms.WhenShown<SearchForm>(search => { search.SelectedValue = sPickedSite; search.DialogResult = DialogResult.OK; });
+                    JobForms.Call(form, "ToSiteInfoLabel_Click", null, EventArgs.Empty);
+                }
                 JobForms.Field<TextBox>(form, asBox[0]).Text = asBox[1];
                 JobForms.Call(form, asBox[0] + "_LostFocus", null, EventArgs.Empty);
             }
             JobForms.Answer(answer, () => JobForms.Call(form, "ClickOKButton"));
+            return form;
         }
 
         private T Open<T>(T form) where T : Form

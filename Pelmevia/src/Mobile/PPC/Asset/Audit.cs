@@ -380,6 +380,10 @@ namespace Pelmevia.Mobile.PPC.Asset
 			{
 				SiteEdit.Text = sform.SelectedValue;
 				m_DataValid.SiteValid = true;
+				// As in SiteEdit_LostFocus, a location that does not exist under the picked site is
+				// no longer valid.
+				if (WtPpcUtility.GetLocationId(SiteEdit.Text.Trim(), LocationEdit.Text) == 0)
+					m_DataValid.LocationValid = false;
 			}
 			sform.Dispose();
 			bInfoClicked = false;

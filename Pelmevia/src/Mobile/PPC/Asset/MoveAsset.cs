@@ -314,7 +314,8 @@ namespace Pelmevia.Mobile.PPC.Asset
 		private void ToSiteInfoLabel_Click(object sender, System.EventArgs e)
 		{
 			// The picked value comes from the search list, so SiteValid is set directly, without
-			// the access check that ToSiteEdit_LostFocus makes.
+			// the access check that ToSiteEdit_LostFocus makes. As there, a location that does not
+			// exist under the picked site is no longer valid.
 			this.bInfoClicked = true;
 			SearchForm frmSearch = new SearchForm(ToSiteEdit.Text.Trim(), WtObjectType.Site);
 			DialogResult drSearch = frmSearch.ShowDialog();
@@ -322,6 +323,8 @@ namespace Pelmevia.Mobile.PPC.Asset
 			{
 				this.ToSiteEdit.Text = frmSearch.SelectedValue;
 				this.m_DataValid.SiteValid = true;
+				if (WtPpcUtility.GetLocationId(ToSiteEdit.Text.Trim(), ToLocationEdit.Text) == 0)
+					this.m_DataValid.LocationValid = false;
 			}
 			frmSearch.Dispose();
 			this.bInfoClicked = false;
