@@ -617,7 +617,7 @@ namespace Pelmevia.Mobile.PPC.Asset
 						else
 						{
 							UpdateAssetAvailabilityTable(CheckOut.Asset.AssetId, CheckOut.CustEmpID, 
-								CheckOut.DueDate, CheckOut.IsCustomer, CheckOut.ReservationID);
+								CheckOut.DueDate, CheckOut.IsCustomer, CheckOut.ReservationID, transaction);
 						}
 					}
 				}
@@ -845,7 +845,7 @@ namespace Pelmevia.Mobile.PPC.Asset
 		}
 
 		#region Update Asset Availbility function
-		private void UpdateAssetAvailabilityTable(Int32 nAssetID, Int32 nCheckOutID, DateTime dtCheckOutDueDate, Boolean bCustomer, Int32 nReservationID)
+		private void UpdateAssetAvailabilityTable(Int32 nAssetID, Int32 nCheckOutID, DateTime dtCheckOutDueDate, Boolean bCustomer, Int32 nReservationID, SqlCeTransaction transaction)
 		{
 			if (WtPpcUtility.ReservationOn)
 			{
@@ -857,7 +857,7 @@ namespace Pelmevia.Mobile.PPC.Asset
 					WtSqlSelect recordIdSql = new WtSqlSelect();
 					recordIdSql.AddSelectColumn("max(rec_id) as rec_id");
 					recordIdSql.AddFromTable("asset_availability");
-					WtSqlResults recordIdResult = recordIdSql.ExecuteSql();
+					WtSqlResults recordIdResult = recordIdSql.ExecuteSql(WtPpcUtility.cn, transaction);
 
 					if (recordIdResult.RowCount > 0)
 					{
@@ -887,7 +887,7 @@ namespace Pelmevia.Mobile.PPC.Asset
 					{
 						wsql.AddColumnValue("employee_id", nCheckOutID);
 					}
-					wsql.ExecuteSql();
+					WtDbConnectionMgr.ExecuteSql(WtPpcUtility.cn, transaction, wsql);
 
 					if (nReservationID > 0)
 					{
@@ -909,9 +909,9 @@ namespace Pelmevia.Mobile.PPC.Asset
 							assetReservation.EmployeeId = nCheckOutID;
 						}
 
-						if (assetReservation.Retrieve())
+						if (assetReservation.Retrieve(WtPpcUtility.cn, transaction))
 						{
-							assetReservation.Delete();
+							assetReservation.Delete(WtPpcUtility.cn, transaction);
 						}
 					}
 				}
