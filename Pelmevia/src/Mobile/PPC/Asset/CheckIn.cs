@@ -660,7 +660,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                                     // The reservation is cleared only after the check-in has
                                     // committed, so a failed check-in leaves the reservation in
                                     // place.
-                                    UpdateAssetAvailabilityRecord(objAsset.AssetId);
+                                    UpdateAssetAvailabilityRecord(objAsset.AssetId, null);
                                 }
                                 else
                                 {
@@ -670,9 +670,10 @@ namespace Pelmevia.Mobile.PPC.Asset
                             }
                             else
                             {
-                                // In queued mode nothing is written yet. The rules object is held
-                                // in pendingTranx until Commit, and m_bSuccess lets Commit
-                                // proceed.
+                                // In queued mode nothing is written yet, so the transaction is
+                                // rolled back. The rules object is held in pendingTranx until
+                                // Commit, and m_bSuccess lets Commit proceed.
+                                objTrans.Rollback();
                                 m_bSuccess = true;
                                 pendingTranx.Add(objWtCheckInRules);
                                 bSuccess = true;
@@ -705,10 +706,10 @@ namespace Pelmevia.Mobile.PPC.Asset
         }
         /// <summary>
         /// This clears a single reservation when reservations are on: the asset_availability row
-        /// with na_reason_id 1 that sorts first by end_date. Any database error is swallowed, so
-        /// check-in is not blocked.
+        /// with na_reason_id 1 that sorts first by end_date, inside trans when one is given. Any
+        /// database error is swallowed, so check-in is not blocked.
         /// </summary>
-        private void UpdateAssetAvailabilityRecord(int nAssetID)
+        private void UpdateAssetAvailabilityRecord(int nAssetID, SqlCeTransaction trans)
         {
             if (WtPpcUtility.ReservationOn)
             {
@@ -720,7 +721,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                     objSelectSql.AddWhereCriteria("asset_id", "=", nAssetID);
                     objSelectSql.AddWhereCriteria("na_reason_id", "=", 1);
                     objSelectSql.SetOrderBy("end_date");
-                    WtSqlResults results = objSelectSql.ExecuteSql();
+                    WtSqlResults results = objSelectSql.ExecuteSql(WtPpcUtility.cn, trans);
                     if (results.RowCount > 0)
                     {
                         // Only row 0 is deleted, which is the reservation with the earliest
@@ -729,7 +730,7 @@ namespace Pelmevia.Mobile.PPC.Asset
                         WtSqlDelete objDelSql = new WtSqlDelete();
                         objDelSql.SetTableName("asset_availability");
                         objDelSql.AddWhereCriteria("rec_id", "=", nRecID);
-                        objDelSql.ExecuteSql();
+                        objDelSql.ExecuteSql(WtPpcUtility.cn, trans);
                     }
                 }
                 catch (Exception)
@@ -1637,10 +1638,9 @@ namespace Pelmevia.Mobile.PPC.Asset
                                 {
                                     throw new Exception("Error committing Check In.");
                                 }
-                                // The reservation record is removed through its own statements
-                                // outside objTrans, so it is not rolled back if a later item
-                                // fails.
-                                UpdateAssetAvailabilityRecord(transact.Asset.AssetId);
+                                // The reservation record is removed inside objTrans, so it is
+                                // rolled back with the check-ins if a later item fails.
+                                UpdateAssetAvailabilityRecord(transact.Asset.AssetId, objTrans);
                             }
                         }
                         // All checked items are committed in one transaction with the same
@@ -1678,9 +1678,11 @@ namespace Pelmevia.Mobile.PPC.Asset
                     }
                     catch (Exception _exception)
                     {
-                        // On any failure the form closes with Cancel and the queued check-ins are
-                        // lost with it.
+                        // On any failure the user is told, and the form closes with Cancel and
+                        // the queued check-ins are lost with it.
                         objTrans.Rollback();
+                        PelmeviaLogger.Log(WtLogLevel.fatal, "CheckIn.CommitButton_Click(): " + _exception.ToString());
+                        WtMobileUtility.HandleException(WtLanguageStrings.MOBILEASSET_PPC_CHECKINASSET_FAIL, WtLanguageStrings.MOBILEASSET_PPC_ERROR_TITLE);
                         DialogResult = DialogResult.Cancel;
                         Close();
                     }
